@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace qualeTix
@@ -516,6 +517,25 @@ namespace qualeTix
             cPatch.Skins.Add(sKin);
             List.Add(cPatch);
             #endregion
+        }
+    }
+
+    public class Champion
+    {
+        public String Title;
+        public String Name;
+        public bool New;
+        public List<Skin> Skins;
+        /// <summary>
+        /// 选中的皮肤在Skins中的位置
+        /// </summary>
+        public int Selected;
+
+        public Champion(String title, String name)
+        {
+            this.Title = title;
+            this.Name = name;
+            this.Skins = new List<Skin>();
         }
     }
 }

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using SharpCompress.Archive;
+using SharpCompress.Archives;
 using SharpCompress.Common;
 
 namespace qualeTix

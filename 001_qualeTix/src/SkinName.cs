@@ -101,4 +101,38 @@ namespace qualeTix
         public String Type = "Champions";
         public String Tags = "";
     }
+
+
+    /// <summary>
+    /// 英文名与中文名对照。GetSkinName取第一个英文名包含在值中的项，所以较长的名称在前
+    /// </summary>
+    public class SkinNames
+    {
+        public List<SkinName> List;
+
+        public void MakeSkinNameList()
+        {
+            List = new List<SkinName>();
+            string[] champions = {
+                "Akali", "阿卡丽", "Ashe", "艾希", "Draven", "德莱文", "Blitzcrank", "布里茨",
+                "Singed", "辛吉德", "Thresh", "锤石", "Aatrox", "亚托克斯", "Yasuo", "亚索",
+                "Lucian", "卢锡安", "Jinx", "金克丝", "Azir", "阿兹尔", "Zed", "劫",
+                "Fiora", "菲奥娜", "Nami", "娜美", "Nidalee", "奈德丽", "Teemo", "提莫",
+                "Shyvana", "希瓦娜", "Udyr", "乌迪尔", "Shaco", "萨科", "Elise", "伊莉丝",
+                "Annie", "安妮", "Fizz", "菲兹" };
+            string[] others = {
+                "wolf", "三狼", "lizard", "红Buff", "wraith", "幽灵", "minion", "小兵",
+                "Blood", "血液特效", "Cursors", "鼠标指针", "FONT", "字体", "CFG", "配置文件",
+                "Sounds", "声音", "LoadScreen", "载入界面", "Indicator", "技能指示器", "Map", "地图",
+                "LoginUI", "登录界面", "Lobby", "大厅界面", "GameUI", "游戏菜单", "UI", "游戏界面" };
+            for (int i = 0; i < champions.Length; i += 2)
+            {
+                List.Add(new SkinName { NameEN = champions[i], NameCH = champions[i + 1] });
+            }
+            for (int i = 0; i < others.Length; i += 2)
+            {
+                List.Add(new SkinName { NameEN = others[i], NameCH = others[i + 1], Type = "Others" });
+            }
+        }
+    }
 }

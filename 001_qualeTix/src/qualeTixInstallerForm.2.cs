@@ -10,11 +10,11 @@ using System.Runtime.InteropServices;
 using System.Data;
 using System.Data.SQLite;
 using System.Text.RegularExpressions;
-using SharpCompress.Archive;
-using SharpCompress.Archive.Rar;
-using SharpCompress.Archive.Zip;
+using SharpCompress.Archives;
+using SharpCompress.Archives.Rar;
+using SharpCompress.Archives.Zip;
 using SharpCompress.Common;
-using SharpCompress.Reader;
+using SharpCompress.Readers;
 
 namespace qualeTix
 {
@@ -50,7 +50,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.FilePath.ToString().ToLower();
+                                    string entryPath = entry.Key.ToString().ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     if (entryPath.Contains(@"game\")
                                         && Path.GetExtension(entryPath) == ".zip")
@@ -59,7 +59,7 @@ namespace qualeTix
                                                              + @"\"
                                                              + Path.GetFileNameWithoutExtension(filePaths[i])
                                                              + "_cc.zip";
-                                        entry.WriteToFile(zipPath, ExtractOptions.Overwrite);
+                                        entry.WriteToFile(zipPath, new ExtractionOptions { Overwrite = true });
                                         filePaths[i] = zipPath;
                                         break;
                                     }
@@ -77,7 +77,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.FilePath.ToString().ToLower();
+                                    string entryPath = entry.Key.ToString().ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     if (skinDir == "")
                                     {
@@ -96,7 +96,7 @@ namespace qualeTix
 
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.FilePath.ToString().ToLower();
+                                    string entryPath = entry.Key.ToString().ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     currExt = Path.GetExtension(entryPath);
                                     if (currExt != "") wsydAll += 1;
@@ -145,7 +145,7 @@ namespace qualeTix
                                         {
                                             wsydUse += 1;
                                             Directory.CreateDirectory(ApplicationPath + qualeTixTemp + outDir + "\\");
-                                            entry.WriteToDirectory(ApplicationPath + qualeTixTemp + outDir + "\\", ExtractOptions.Overwrite);
+                                            entry.WriteToDirectory(ApplicationPath + qualeTixTemp + outDir + "\\", new ExtractionOptions { Overwrite = true });
 
                                             //遍历第一遍为空再定义skinDir
                                             if (skinDir == "" && outDir != "\\")
@@ -199,7 +199,7 @@ namespace qualeTix
                                                 wsydUse += 1;
                                                 Directory.CreateDirectory(ApplicationPath + talnoNexArchiveTemp + @"\");
                                                 string newFileName = DateTime.Now.ToFileTime().ToString();
-                                                entry.WriteToFile(ApplicationPath + talnoNexArchiveTemp + @"\" + newFileName + fileName, ExtractOptions.Overwrite);
+                                                entry.WriteToFile(ApplicationPath + talnoNexArchiveTemp + @"\" + newFileName + fileName, new ExtractionOptions { Overwrite = true });
                                                 jpgFile = ApplicationPath + talnoNexArchiveTemp + @"\" + newFileName + fileName;
                                             }
                                         }
@@ -212,7 +212,7 @@ namespace qualeTix
                                             wsydUse += 1;
                                             string outDir = ApplicationPath + qualeTixTemp + @"\";
                                             Directory.CreateDirectory(outDir);
-                                            entry.WriteToDirectory(outDir, ExtractOptions.Overwrite);
+                                            entry.WriteToDirectory(outDir, new ExtractionOptions { Overwrite = true });
                                         }
                                     }
 
@@ -387,7 +387,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.FilePath.ToString().ToLower();
+                                    string entryPath = entry.Key.ToString().ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     if (entryPath.Contains(@"game\")
                                         && Path.GetExtension(entryPath) == ".zip")
@@ -396,7 +396,7 @@ namespace qualeTix
                                                              + @"\"
                                                              + Path.GetFileNameWithoutExtension(filePaths[i])
                                                              + "_cc.zip";
-                                        entry.WriteToFile(zipPath, ExtractOptions.Overwrite);
+                                        entry.WriteToFile(zipPath, new ExtractionOptions { Overwrite = true });
                                         filePaths[i] = zipPath;
                                         break;
                                     }
@@ -412,7 +412,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.FilePath.ToString().ToLower();
+                                    string entryPath = entry.Key.ToString().ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     string fileName = Path.GetFileName(entryPath).ToLower();
                                     string skinNameTemp = GetSpectraChampName(fileName);
@@ -441,7 +441,7 @@ namespace qualeTix
 
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.FilePath.ToString().ToLower();
+                                    string entryPath = entry.Key.ToString().ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     currExt = Path.GetExtension(entryPath);
                                     string outDir = "ManualSkin";
@@ -470,7 +470,7 @@ namespace qualeTix
                                             }
                                             if (smallPicFile != "")
                                             {
-                                                entry.WriteToFile(smallPicFile, ExtractOptions.Overwrite);
+                                                entry.WriteToFile(smallPicFile, new ExtractionOptions { Overwrite = true });
                                             }
                                         }
                                     }
@@ -481,7 +481,7 @@ namespace qualeTix
                                         {
                                             string newFileName = DateTime.Now.ToFileTime().ToString();
                                             Directory.CreateDirectory(ApplicationPath + talnoNexArchiveTemp + @"\");
-                                            entry.WriteToFile(ApplicationPath + talnoNexArchiveTemp + @"\" + newFileName + fileName, ExtractOptions.Overwrite);
+                                            entry.WriteToFile(ApplicationPath + talnoNexArchiveTemp + @"\" + newFileName + fileName, new ExtractionOptions { Overwrite = true });
                                             jpgFile = ApplicationPath + talnoNexArchiveTemp + @"\" + newFileName + fileName;
                                         }
                                     }

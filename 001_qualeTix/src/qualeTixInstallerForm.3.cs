@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Drawing.Imaging;
 using System.Resources;
-using SharpCompress.Archive;
+using SharpCompress.Archives;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Microsoft.Win32;
@@ -20,11 +20,6 @@ namespace qualeTix
 {
     public partial class qualeTixInstallerForm : Form
     {
-        /// <summary>
-        /// Starts as the executable's folder; other code may overwrite it.
-        /// </summary>
-        public static String LoLPath = Path.GetDirectoryName(Application.ExecutablePath);//重写全局静态字符串
-
 
         #region 获取文件在游戏内的路径的函数
         //逐种方法获取指定文件在游戏内的路径，速度比较快，但也有部分特效皮肤不能通过下面的方式获取
@@ -200,7 +195,7 @@ namespace qualeTix
                     {
                         // Archive paths use forward slashes, so they are normalized before
                         // comparing.
-                        string f = entr.FilePath.ToLower().Replace("/", "\\");
+                        string f = entr.Key.ToLower().Replace("/", "\\");
                         if (f.Contains(Path.GetFileName(FileName)))
                         {
                            ReturnStr =Path.GetDirectoryName(f);

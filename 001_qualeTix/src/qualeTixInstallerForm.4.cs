@@ -11,8 +11,8 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using System.Drawing;
 using SharpCompress.Common;
-using SharpCompress.Archive;
-using SharpCompress.Archive.Zip;
+using SharpCompress.Archives;
+using SharpCompress.Archives.Zip;
 using System.Diagnostics.PerformanceData;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
@@ -20,6 +20,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using qualeTix.LoLFileReader;
 using System.Security.AccessControl;
+using qualeTixUpdater;
 
 namespace qualeTix
 {
@@ -28,10 +29,6 @@ namespace qualeTix
     /// </summary>
     public partial class qualeTixInstallerForm : Form
     {
-        #region 属性
-        public static string LoLPath = "";
-        #endregion
-
         #region 导出
         /// <summary>
         /// 导出皮肤
@@ -287,7 +284,7 @@ namespace qualeTix
                         string gamePath = entry.FilenameInZip.ToLower();
                         gamePath = gamePath.Replace("/", "\\");
 
-                        if (!IsInsideFolder(aimPath, aimPath + gamePath))
+                        if (!IsInsideFolder(aimPath, gamePath))
                         {
                             continue;
                         }
@@ -324,15 +321,6 @@ namespace qualeTix
             {
                 Msg("游戏中提取模型文件出错，请确认游戏路径正确", "", MessageBoxButtons.OK);
             }
-        }
-        private static bool IsInsideFolder(string baseFolder, string path)
-        {
-            string root = Path.GetFullPath(baseFolder);
-            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
-            {
-                root += Path.DirectorySeparatorChar;
-            }
-            return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
         public bool isChampionMainTexture(string fullName)
         {
@@ -692,12 +680,12 @@ namespace qualeTix
                     string endPath = "";
                     if (AddOrRemove)
                     {
-                        IArchive a = SharpCompress.Archive.ArchiveFactory.Open(zipFileName);
-                        foreach (SharpCompress.Archive.IArchiveEntry e in a.Entries)
+                        IArchive a = SharpCompress.Archives.ArchiveFactory.Open(zipFileName);
+                        foreach (SharpCompress.Archives.IArchiveEntry e in a.Entries)
                         {
                             if (!e.IsDirectory)
                             {
-                                string filePath = e.FilePath.ToString().ToLower();
+                                string filePath = e.Key.ToString().ToLower();
                                 filePath = filePath.Replace("/", "\\");
 
                                 foreach (champNameOthersDetail curFile in ChampNameOthers.List)
@@ -713,7 +701,7 @@ namespace qualeTix
                                                 Environment.UserDomainName + "\\" + Environment.UserName,
                                                 FileSystemRights.Write, AccessControlType.Deny, true);
                                         }
-                                        e.WriteToFile(LoLPath + curFile.FilePath + Path.GetFileName(filePath), ExtractOptions.Overwrite);
+                                        e.WriteToFile(LoLPath + curFile.FilePath + Path.GetFileName(filePath), new ExtractionOptions { Overwrite = true });
                                     }
                                 }
                             }
@@ -942,7 +930,7 @@ namespace qualeTix
                 data.Add("AfterRunAPP", Program.AfterRunAPP);
                 data.Add("defaultRunAPP", Program.defaultRunAPP);
                 data.Add("IfMsgInstall", Program.IfMsgInstall);
-                data.Add("IfMsgUnInstall", Program.IfMsgInstall);
+                data.Add("IfMsgUnInstall", Program.IfMsgUnInstall);
                 data.Add("IfMsgDelete", Program.IfMsgDelete);
                 data.Add("IfMsgExport", Program.IfMsgExport);
                 data.Add("IfMsgImport", Program.IfMsgImport);

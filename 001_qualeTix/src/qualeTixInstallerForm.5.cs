@@ -14,18 +14,16 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using ccFilesUpdater;
-using SharpCompress.Archive;
+using qualeTixUpdater;
+using SharpCompress.Archives;
 using SharpCompress.Common;
-using SharpCompress.Writer;
+using SharpCompress.Writers;
  
 
 namespace qualeTix
 {
 	public partial class qualeTixInstallerForm : Form
 	{
-		public static string LoLPath;
-		public static string ClientZipsURL;
 		
 		
 		private void setupGamePathToolStripMenuItem_Click(object sender, EventArgs e)
@@ -468,11 +466,11 @@ namespace qualeTix
 						// Same containment check as ExtractSkin, against this call's temp folder.
 						if (!IsInsideFolder(tempZipPathName, entry.Key))
 							continue;
-						entry.WriteToDirectory(tempZipPathName, ExtractOptions.ExtractFullPath | ExtractOptions.Overwrite);
+						entry.WriteToDirectory(tempZipPathName, new ExtractionOptions { ExtractFullPath = true, Overwrite = true });
 					}
 				}
 				using (Stream stream = File.OpenWrite(aimFile))
-				using (var zipWriter = WriterFactory.Open(ArchiveType.Zip, stream))
+				using (var zipWriter = WriterFactory.Open(stream, ArchiveType.Zip, new WriterOptions(CompressionType.Deflate)))
 				{
 					FileInfo[] filelist = GetFilelist(tempZipPathName);
 					foreach (FileInfo file in filelist) {

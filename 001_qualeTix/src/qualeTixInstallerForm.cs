@@ -7,7 +7,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using SharpCompress.Archive;
+using SharpCompress.Archives;
+using qualeTixUpdater;
 
 namespace qualeTix
 {
@@ -39,9 +40,6 @@ namespace qualeTix
         private IntPtr iptr1 = new IntPtr();
         private IntPtr iptr2 = new IntPtr();
         
-        // DataGridView变量
-        public static string LoLPath;
-
         //标志DataGridView是否能拉伸了
         private bool canResizeGridView;
 

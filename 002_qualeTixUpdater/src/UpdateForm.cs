@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SharpCompress.Archive;
+using SharpCompress.Archives;
 using SharpCompress.Common;
 using System.ComponentModel;
 using System.Drawing;
@@ -81,7 +81,7 @@ namespace qualeTixUpdater
                 try
                 {
                     m = p.Modules[0].ModuleName.ToLower().Trim();
-                    if (m == "qualeTixUpdater.exe".ToLower().Trim()) //處理目標檔名
+                    if (m == "qualeTixUpdater.exe".ToLower().Trim() && p.Id != Process.GetCurrentProcess().Id) //處理目標檔名(自己除外)
                     {
                         p.Kill();
                     }
@@ -94,6 +94,34 @@ namespace qualeTixUpdater
             if (!isRunning)
             {
                 Msg("geek自更新工具正在執行...", "訊息");
+            }
+        }
+        /*作為對話框: 顯示更新內容與標題, 按鈕依btn設定CYReturnButton後關閉*/
+        public UpdateForm(string remoteDiskURLNormal, string remoteDiskURLFull, string whatsNewContent, string Text, string Title, MessageBoxButtons btn, ContentAlignment align)
+        {
+            colorFore = Program.colorFore;
+            colorBack = Program.colorBack;
+            InitializeComponent();
+            FormStyle();
+            NewCursor();
+            if (Title != "") labelFormTitle.Text = Title;
+            if (Text != "") this.Text = Text;
+            labelText.Text = whatsNewContent;
+            labelText.TextAlign = align;
+            int extra = Math.Max(0, TextRenderer.MeasureText(whatsNewContent, labelText.Font, new Size(panelMain.Width, 0), TextFormatFlags.WordBreak).Height - panelMain.Height);
+            this.Height += extra;
+            panelMain.Height += extra;
+            DialogResult[] results = MsgForm.Results(btn);
+            for (int i = 0; i < btnList.Count; i++)
+            {
+                btnList[i].Click -= buttonUpdate_Click;
+                btnList[i].Top += extra;
+                btnList[i].Enabled = true;
+                btnList[i].Visible = i < results.Length;
+                if (i >= results.Length) continue;
+                DialogResult result = results[i];
+                btnList[i].Text = MsgForm.ButtonText(result);
+                btnList[i].Click += delegate { CYReturnButton = result; Close(); };
             }
         }
         #endregion
@@ -391,9 +419,9 @@ namespace qualeTixUpdater
             progressBar1.Maximum = archive.Entries.Count();//設定 progressbar 最大值
             foreach (var entry in archive.Entries)
             {
-                if (!entry.IsDirectory && (!entry.FilePath.ToLower().Contains("web.ini")) && (!entry.FilePath.ToLower().Contains(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName))) //非目錄且非web.ini
+                if (!entry.IsDirectory && (!entry.Key.ToLower().Contains("web.ini")) && (!entry.Key.ToLower().Contains(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName))) //非目錄且非web.ini
                 {
-                    entry.WriteToDirectory(tempPath, ExtractOptions.ExtractFullPath | ExtractOptions.Overwrite);
+                    entry.WriteToDirectory(tempPath, new ExtractionOptions { ExtractFullPath = true, Overwrite = true });
                     progressBar1.Value += 1;
                 }
             }
