@@ -258,7 +258,7 @@ namespace qualeTix
                                     {
                                         zip.AddFile(ZipStorer.Compression.Deflate,
                                                     fi.FullName.ToString(),
-                                                    fi.FullName.ToString().Replace(ApplicationPath + qualeTixTemp, ""),
+                                                    fi.FullName.ToString().Replace(Path.GetFullPath(ApplicationPath + qualeTixTemp), ""),
                                                     "");
                                     }
                                 }
@@ -698,7 +698,7 @@ namespace qualeTix
 
             if (isMainModel(filePath, "characters"))
             {
-                string pattern = @"characters\\\\(\w*)\\\\";
+                string pattern = @"characters\\(\w*)\\";
                 MatchCollection match = Regex.Matches(filePath, pattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
                 if (match.Count > 0)
                 {

@@ -164,7 +164,7 @@ namespace qualeTix
                         // trailing backslash, unlike the other branches. Example:
                         // "...\data\characters\ahri\ahri.dds" becomes "data\characters\ahri\".
                         // Replace removes every occurrence of the name, not only the last one.
-                        ReturnStr = CurrFile.FullName.Replace(Program.LoLPath + GamePath, "").ToLower();
+                        ReturnStr = CurrFile.FullName.Replace(Path.GetFullPath(Program.LoLPath + GamePath), "").ToLower();
                         ReturnStr = ReturnStr.Replace(FileName.ToLower(), "");
 
                         return ReturnStr;
@@ -538,6 +538,7 @@ namespace qualeTix
                             else
                             {
                                 Msg("皮肤 " + SkinName + " 挂载失败", "挂载失败", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
+                                continue;
                             }
                         }
                         else if ((Champ == "LoginUI") || (Champ == "Lobby"))

@@ -166,7 +166,7 @@ namespace qualeTix
                                 FileInfo[] Filelist = GetFilelist(Skin_PreviewD3DPath);
                                 foreach (FileInfo f in Filelist)
                                 {
-                                    if (f.FullName.ToLower().Contains("characters\\") && isMainModel(f.FullName, ""))
+                                    if (f.FullName.ToLower().Replace("/", "\\").Contains("characters\\") && isMainModel(f.FullName, ""))
                                     {
                                         if (System.IO.Path.GetExtension(f.FullName).ToLower() == ".skl")
                                         {
@@ -178,14 +178,14 @@ namespace qualeTix
                                             modelFile.skn = f.FullName;
                                         }
 
-                                        if (f.FullName.ToLower().Replace(Skin_PreviewD3DPath.ToLower(), "").Contains(this_champion))
+                                        if (f.FullName.ToLower().Replace(System.IO.Path.GetFullPath(Skin_PreviewD3DPath).ToLower(), "").Contains(this_champion))
                                         {
                                             if (System.IO.Path.GetFileName(f.FullName).ToLower() == this_champion + ".dds")
                                             {
                                                 modelFile.dds = f.FullName;
                                                 if (modelFilePath == "")
                                                 {
-                                                    modelFilePath = f.FullName.ToLower().Replace(Skin_PreviewD3DPath.ToLower(), "")
+                                                    modelFilePath = f.FullName.ToLower().Replace(System.IO.Path.GetFullPath(Skin_PreviewD3DPath).ToLower(), "")
                                                         .Replace(System.IO.Path.GetFileName(f.FullName).ToLower(), "");
                                                 }
                                             }
@@ -195,7 +195,7 @@ namespace qualeTix
                                                 modelFile.dds = f.FullName;
                                                 if (modelFilePath == "")
                                                 {
-                                                    modelFilePath = f.FullName.ToLower().Replace(Skin_PreviewD3DPath.ToLower(), "")
+                                                    modelFilePath = f.FullName.ToLower().Replace(System.IO.Path.GetFullPath(Skin_PreviewD3DPath).ToLower(), "")
                                                         .Replace(System.IO.Path.GetFileName(f.FullName).ToLower(), "");
                                                 }
                                             }
@@ -217,7 +217,7 @@ namespace qualeTix
                                                 }
                                                 if (modelFilePath == "")
                                                 {
-                                                    modelFilePath = f.FullName.ToLower().Replace(Skin_PreviewD3DPath.ToLower(), "")
+                                                    modelFilePath = f.FullName.ToLower().Replace(System.IO.Path.GetFullPath(Skin_PreviewD3DPath).ToLower(), "")
                                                          .Replace(System.IO.Path.GetFileName(f.FullName).ToLower(), "");
                                                 }
                                             }
@@ -289,7 +289,7 @@ namespace qualeTix
                             continue;
                         }
 
-                        if (gamePath.ToLower().Contains(skinPath))
+                        if (gamePath.ToLower().Contains(skinPath.Replace("/", "\\")))
                         {
                             if (Path.GetExtension(gamePath).Contains(".skl"))
                             {
@@ -530,14 +530,14 @@ namespace qualeTix
         /// <param name="aimFile"></param>
         public void ChangeJpgSize(string sourceFile, string aimFile)
         {
-            Bitmap image = new Bitmap(sourceFile);
+            Bitmap image = new Bitmap(Path.GetFullPath(sourceFile));
             Bitmap bmp = new Bitmap(308, 560);
             Graphics g = Graphics.FromImage(bmp);
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
             g.DrawImage(image, new Rectangle(0, 0, 308, 560),
                 new Rectangle(0, 0, image.Width, image.Height),
                 GraphicsUnit.Pixel);
-            bmp.Save(aimFile, ImageFormat.Jpeg);
+            bmp.Save(Path.GetFullPath(aimFile), ImageFormat.Jpeg);
             g.Dispose();
             image.Dispose();
             bmp.Dispose();

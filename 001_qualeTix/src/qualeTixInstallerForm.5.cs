@@ -251,7 +251,7 @@ namespace qualeTix
 					// The entry name is the file's full path with skinPath removed, so skinPath
 					// must match the start of each listed path exactly, including case, to give
 					// relative names.
-					zip.AddFile(ZipStorer.Compression.Deflate, file.FullName.ToString(), file.FullName.ToString().Replace(skinPath,""),"");
+					zip.AddFile(ZipStorer.Compression.Deflate, file.FullName.ToString(), file.FullName.ToString().Replace(Path.GetFullPath(skinPath),""),"");
 				}
 				zip.Close();
 				return true;
@@ -652,7 +652,7 @@ namespace qualeTix
 							} else {
 								icoPath = Program.LoLPath + AirImagePath + icoPath;
 							}
-							Image cImage = new Bitmap(icoPath);
+							Image cImage = new Bitmap(Path.GetFullPath(icoPath));
 							if (skinName.Type == "Champions") {
 								CharactersForm1.addCharacter(skinName, cImage, nameList.Count);
 							} else if (skinName.Type == "Others") {

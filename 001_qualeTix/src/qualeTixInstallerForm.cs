@@ -905,7 +905,7 @@ namespace qualeTix
                 }
                 try
                 {
-                    Image img = new Bitmap(picPath);
+                    Image img = new Bitmap(Path.GetFullPath(picPath));
                     e.Value = img;
                 }
                 catch (Exception)
@@ -915,7 +915,7 @@ namespace qualeTix
                     try
                     {
                         picPath = Program.LoLPath + AirImagePath + "tray_48.png";
-                        Image img = new Bitmap(picPath);
+                        Image img = new Bitmap(Path.GetFullPath(picPath));
                         e.Value = img;
                     }
                     catch (Exception)

@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.ComponentModel;
+using Xunit;
+using qualeTixUpdater;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace qualeTix.Tests
+{
+    /// <summary>
+    /// A working folder (the program's ApplicationPath) with an ini and a game folder made for the
+    /// test, and the manager started on it the way Program.Main does.
+    /// </summary>
+    public sealed class Workspace : IDisposable
+    {
+        public readonly string Root;
+        public readonly string Game;
+        public qualeTixInstallerForm Form;
+
+        public const string QuietIni = "IfMsgInstall=0\nIfMsgUnInstall=0\nIfMsgDelete=0\nIfMsgExport=0\nIfMsgImport=0\n";
+
+        public Workspace(string ini = QuietIni, string proxy = "http://127.0.0.1:9/")
+        {
+            Root = Path.Combine(Path.GetTempPath(), "qualeTix-" + Guid.NewGuid().ToString("N")) + "/";
+            Game = Root + "game/";
+            MakeGame();
+            File.WriteAllText(Root + Program.iniFile, "path=" + Game + "\nupdateVersion=" + Program.updateVersionNow + "\n" + ini);
+            Environment.CurrentDirectory = Root;
+            WebRequest.DefaultWebProxy = new WebProxy(proxy);
+            Program.ReadInI();
+            qualeTixInstallerForm.LoLPath = Program.LoLPath;
+            Form1.Champions = null;
+        }
+
+        void MakeGame()
+        {
+            Write("Client.exe", "");
+            Write("Game/ClientZips.txt", "Characters.zip\r\nCharacterSkins.zip\r\n");
+            Zip(Game + "Game/ZipContents.Zip", Entry("Characters.txt", @"DATA\Characters\Akali\Akali.dds
+DATA\Characters\Akali\AkaliLoadScreen.dds
+DATA\Characters\Akali\Akali.skl
+DATA\Characters\Akali\Akali.skn
+DATA\Characters\Ashe\AsheLoadScreen.dds
+"));
+            Write("Game/DATA/Characters/Ashe/Ashe.dds", "dds");
+            Zip(Game + "Game/Characters.zip", Entry("DATA/Characters/Akali/Akali.skl", "skl"), Entry("DATA/Characters/Akali/Akali.skn", Skn(3, 3)));
+            foreach (string name in new[] { "Aatrox", "Yasuo", "Lucian", "Jinx", "CharacterSkins", "CharacterSkins1", "Map1", "Map8", "Map10", "Map12" })
+                Zip(Game + "Game/" + name + ".zip");
+            foreach (string name in new[] { "akali_0.jpg", "akali_splash_0.jpg", "ashe_0.jpg", "akali_square_0.png" })
+                Write("Air/assets/images/champions/" + name, "original");
+            Write("Air/assets/images/tray_48.png", "");
+            foreach (string name in new[] { "TCLS/ui/page.swf", "TCLS/ui/logo.png", "TCLS/ui/logobg.png", "TCLS/music/sound.mp3",
+                "Air/mod/chrome/themes/parchment/chromeassets.swf", "Air/mod/cht2/themes/parchment/buddypanelassets.swf",
+                "Air/mod/cht2/themes/parchment/dockedchatassets.swf", "Air/mod/lp/themes/parchment/landingpageassets.swf" })
+                Write(name, "original");
+        }
+
+        public void Write(string gamePath, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Game + gamePath));
+            File.WriteAllText(Game + gamePath, text);
+        }
+
+        public string Read(string gamePath) { return File.ReadAllText(Game + gamePath); }
+
+        public qualeTixInstallerForm Start()
+        {
+            Form = new qualeTixInstallerForm();
+            Form.Show();
+            Ui.Pump(100);
+            return Form;
+        }
+
+        public object Call(string method, params object[] args) { return Ui.Call(Form, method, args); }
+
+        public void Click(string handler) { Call(handler, Form, EventArgs.Empty); }
+
+        public T Field<T>(string name) { return Ui.Field<T>(Form, name); }
+
+        public DataTable Table { get { return Field<DataSet>("dataSet1").Tables["talnoNexCustomSkins"]; } }
+
+        public DataGridView Grid { get { return Form.dataGridView1; } }
+
+        /// <summary>Selects the grid rows whose SkinName is one of the names.</summary>
+        public void Select(params string[] skinNames)
+        {
+            Grid.ClearSelection();
+            foreach (DataGridViewRow row in Grid.Rows)
+                row.Selected = skinNames.Contains(row.Cells["ColumnSkinName"].Value.ToString());
+        }
+
+        /// <summary>Imports the packages through the drop path, waiting for the worker to finish.</summary>
+        public void Drop(params string[] packages)
+        {
+            Call("panelDropSkin_DragDrop", Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, packages), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            WaitForImport();
+        }
+
+        public void WaitForImport()
+        {
+            BackgroundWorker worker = Field<BackgroundWorker>("backgroundWorker1");
+            Assert.True(Ui.WaitFor(() => !worker.IsBusy && Form.dataGridView1.Enabled, 60000), "import did not finish");
+        }
+
+        public string Package(string name, params Tuple<string, byte[]>[] entries)
+        {
+            string path = Root + "packages/" + name;
+            Directory.CreateDirectory(Root + "packages");
+            Zip(path, entries);
+            return path;
+        }
+
+        public static Tuple<string, byte[]> Entry(string name, string text) { return Entry(name, Encoding.UTF8.GetBytes(text)); }
+
+        public static Tuple<string, byte[]> Entry(string name, byte[] data) { return Tuple.Create(name, data); }
+
+        public static void Zip(string path, params Tuple<string, byte[]>[] entries)
+        {
+            using (ZipArchive zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
+                foreach (Tuple<string, byte[]> entry in entries)
+                    using (Stream stream = zip.CreateEntry(entry.Item1).Open())
+                        stream.Write(entry.Item2, 0, entry.Item2.Length);
+        }
+
+        public static List<string> ZipNames(string path)
+        {
+            using (ZipArchive zip = ZipFile.OpenRead(path))
+                return zip.Entries.Select(e => e.FullName).ToList();
+        }
+
+        /// <summary>A .dds header of the given size.</summary>
+        public static byte[] Dds(int width, int height)
+        {
+            byte[] data = new byte[128];
+            Encoding.ASCII.GetBytes("DDS ").CopyTo(data, 0);
+            BitConverter.GetBytes(124).CopyTo(data, 4);
+            BitConverter.GetBytes(height).CopyTo(data, 12);
+            BitConverter.GetBytes(width).CopyTo(data, 16);
+            return data;
+        }
+
+        /// <summary>A version 1 .skn of the given counts: one material, vertices on a line.</summary>
+        public static byte[] Skn(int indexCount, int vertexCount, int magic = 0x00112233)
+        {
+            MemoryStream data = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(data);
+            w.Write(magic); w.Write((ushort)1); w.Write((ushort)1);
+            w.Write(1); w.Write(new byte[64]); w.Write(0); w.Write(vertexCount); w.Write(0); w.Write(indexCount);
+            w.Write(indexCount); w.Write(vertexCount);
+            for (int i = 0; i < indexCount; i++) w.Write((ushort)(i % vertexCount));
+            for (int i = 0; i < vertexCount; i++)
+            {
+                w.Write((float)i); w.Write((float)(i * i)); w.Write(0f);
+                w.Write(new byte[4]); w.Write(new byte[16]); w.Write(new byte[12]); w.Write(new byte[8]);
+            }
+            return data.ToArray();
+        }
+
+        public void Dispose()
+        {
+            if (Form != null && !Form.IsDisposed)
+            {
+                Form.Close();
+                Form.Dispose();
+            }
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try { Directory.Delete(Root, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>Answers the dialogs the program shows (on any thread), keeping their texts.</summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        public string Answer = "确定";
+        public Action<Form> Other;
+        readonly HashSet<Form> handled = new HashSet<Form>();
+        readonly System.Threading.Timer timer;
+
+        public Dialogs(string answer = "确定", Action<Form> other = null)
+        {
+            Answer = answer;
+            Other = other;
+            timer = new System.Threading.Timer(Tick, null, 50, 50);
+        }
+
+        void Tick(object state)
+        {
+            Form[] forms;
+            try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { return; }
+            foreach (Form form in forms)
+            {
+                if (!form.Visible || !form.Modal || form is qualeTixInstallerForm) continue;
+                lock (handled) { if (!handled.Add(form)) continue; }
+                form.BeginInvoke((Action)(() => Handle(form)));
+            }
+        }
+
+        void Handle(Form form)
+        {
+            if (!(form is MsgForm) && !(form is UpdateForm))
+            {
+                if (Other != null) Other(form);
+                return;
+            }
+            List<Control> controls = Ui.All(form);
+            lock (Texts) Texts.Add(string.Join("\n", controls.OfType<Label>().Select(l => l.Text)));
+            List<Button> buttons = controls.OfType<Button>().Where(b => b.Visible).ToList();
+            (buttons.FirstOrDefault(b => b.Text == Answer) ?? buttons.First()).PerformClick();
+        }
+
+        public string All { get { lock (Texts) return string.Join("\n---\n", Texts); } }
+
+        public void Dispose() { timer.Dispose(); }
+    }
+
+    public static class Ui
+    {
+        public static void Pump(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            try { return info.Invoke(target, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        public static List<Control> All(Control parent)
+        {
+            List<Control> all = new List<Control>();
+            foreach (Control child in parent.Controls) { all.Add(child); all.AddRange(All(child)); }
+            return all;
+        }
+
+        public static T Open<T>() where T : Form { return Application.OpenForms.OfType<T>().LastOrDefault(); }
+    }
+}
