@@ -28,6 +28,15 @@ namespace qualeTix.Tests
         public readonly string Game;
         public qualeTixInstallerForm Form;
 
+        /// <summary>The stand-ins: the browser (xdg-open, on PATH) and the registry key that names it.</summary>
+        public static readonly string Stubs = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs") + "/";
+
+        static Workspace()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Stubs + "registry");
+            Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
         public const string QuietIni = "IfMsgInstall=0\nIfMsgUnInstall=0\nIfMsgDelete=0\nIfMsgExport=0\nIfMsgImport=0\n";
 
         public Workspace(string ini = QuietIni, string proxy = "http://127.0.0.1:9/")
@@ -52,14 +61,18 @@ DATA\Characters\Akali\AkaliLoadScreen.dds
 DATA\Characters\Akali\Akali.skl
 DATA\Characters\Akali\Akali.skn
 DATA\Characters\Ashe\AsheLoadScreen.dds
+DATA\Characters\Wolf\Wolf.dds
+DATA\Characters\GiantWolf\GiantWolf.dds
 "));
             Write("Game/DATA/Characters/Ashe/Ashe.dds", "dds");
             Zip(Game + "Game/Characters.zip", Entry("DATA/Characters/Akali/Akali.skl", "skl"), Entry("DATA/Characters/Akali/Akali.skn", Skn(3, 3)));
             foreach (string name in new[] { "Aatrox", "Yasuo", "Lucian", "Jinx", "CharacterSkins", "CharacterSkins1", "Map1", "Map8", "Map10", "Map12" })
                 Zip(Game + "Game/" + name + ".zip");
-            foreach (string name in new[] { "akali_0.jpg", "akali_splash_0.jpg", "ashe_0.jpg", "akali_square_0.png" })
+            foreach (string name in new[] { "akali_0.jpg", "akali_splash_0.jpg", "ashe_0.jpg" })
                 Write("Air/assets/images/champions/" + name, "original");
-            Write("Air/assets/images/tray_48.png", "");
+            foreach (string name in new[] { "champions/akali_square_0.png", "Tray_48.png" })
+                using (System.Drawing.Bitmap icon = new System.Drawing.Bitmap(24, 24))
+                    icon.Save(Game + "Air/assets/images/" + name);
             foreach (string name in new[] { "TCLS/ui/page.swf", "TCLS/ui/logo.png", "TCLS/ui/logobg.png", "TCLS/music/sound.mp3",
                 "Air/mod/chrome/themes/parchment/chromeassets.swf", "Air/mod/cht2/themes/parchment/buddypanelassets.swf",
                 "Air/mod/cht2/themes/parchment/dockedchatassets.swf", "Air/mod/lp/themes/parchment/landingpageassets.swf" })
@@ -179,6 +192,31 @@ DATA\Characters\Ashe\AsheLoadScreen.dds
         }
     }
 
+    /// <summary>The web server stand-in (stubs/webserver.py) serving a folder of the test's.</summary>
+    public sealed class WebServer : IDisposable
+    {
+        public readonly string Folder;
+        public readonly string Proxy;
+        readonly Process process;
+
+        public WebServer(string folder)
+        {
+            Folder = folder;
+            Directory.CreateDirectory(folder);
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Workspace.Stubs + "webserver.py\" \"" + folder + "\" 0")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            Proxy = "http://127.0.0.1:" + process.StandardOutput.ReadLine().Trim() + "/";
+        }
+
+        public void Serve(string hostAndPath, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Folder + hostAndPath));
+            File.WriteAllText(Folder + hostAndPath, text);
+        }
+
+        public void Dispose() { process.Kill(); process.WaitForExit(); }
+    }
+
     /// <summary>Answers the dialogs the program shows (on any thread), keeping their texts.</summary>
     public sealed class Dialogs : IDisposable
     {
@@ -211,13 +249,16 @@ DATA\Characters\Ashe\AsheLoadScreen.dds
         {
             if (!(form is MsgForm) && !(form is UpdateForm))
             {
-                if (Other != null) Other(form);
+                if (Other != null) Other(form); else form.Close();
                 return;
             }
             List<Control> controls = Ui.All(form);
             lock (Texts) Texts.Add(string.Join("\n", controls.OfType<Label>().Select(l => l.Text)));
             List<Button> buttons = controls.OfType<Button>().Where(b => b.Visible).ToList();
-            (buttons.FirstOrDefault(b => b.Text == Answer) ?? buttons.First()).PerformClick();
+            Button answer = buttons.FirstOrDefault(b => b.Text == Answer);
+            if (answer != null) answer.PerformClick();
+            else if (form is MsgForm) buttons.First().PerformClick();
+            else Ui.Call(form, "panelFormClose_Click", form, EventArgs.Empty);
         }
 
         public string All { get { lock (Texts) return string.Join("\n---\n", Texts); } }

@@ -1,0 +1,84 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using qualeTixUpdater;
+using Xunit;
+
+namespace qualeTix.Tests
+{
+    public class NetworkTests
+    {
+        static string Tip(Workspace w)
+        {
+            w.Call("timerTips_Tick", w.Form, EventArgs.Empty);
+            return Ui.Field<ToolStripStatusLabel>(w.Form, "toolStripStatusLabelTips").Text;
+        }
+
+        [Fact]
+        public void TipsFromTheServerTurnInTheStatusBar()
+        {
+            using (WebServer web = new WebServer(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "/"))
+            using (Workspace w = new Workspace(proxy: web.Proxy))
+            {
+                web.Serve("skinmanager.example/Tips.txt", "提示一\r\n提示二\r\n提示三\r\n");
+                w.Start();
+                Assert.Equal(new[] { "提示一", "提示二", "提示三", "提示一" }, new[] { Tip(w), Tip(w), Tip(w), Tip(w) });
+            }
+        }
+
+        [Fact]
+        public void WithoutTipsTheStatusBarStaysAsItIs()
+        {
+            using (Workspace w = new Workspace())
+            {
+                w.Start();
+                Assert.Equal("", Tip(w));
+            }
+        }
+
+        [Fact]
+        public void ANewerVersionOpensTheUpdateDialogWithItsNotesAnOlderOneDoesNot()
+        {
+            using (WebServer web = new WebServer(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "/"))
+            using (Workspace w = new Workspace(proxy: web.Proxy))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                web.Serve("skinmanager.example/UpDate.txt", "0.5\nhttp://downloads.example/new.zip\nhttp://skinmanager.example/\n旧版本\n");
+                w.Start();
+                Assert.Equal("", dialogs.All);
+
+                web.Serve("skinmanager.example/UpDate.txt", "9.9\nhttp://downloads.example/new.zip\nhttp://skinmanager.example/\n新功能一\n新功能二\n");
+                w.Click("buttonUpdate_Click");
+                Assert.Contains("新功能一\r\n新功能二", dialogs.All.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+                Assert.Contains("更新自动支援程式", dialogs.All);
+            }
+        }
+
+        [Fact]
+        public void TheUpdateDialogsButtonsGiveYesAndNo()
+        {
+            foreach (string answer in new[] { "是", "否" })
+                using (new Dialogs(answer))
+                {
+                    UpdateForm dialog = new UpdateForm("http://downloads.example/new.zip", "http://skinmanager.example/", "新功能", "", "", MessageBoxButtons.YesNo, ContentAlignment.MiddleLeft);
+                    dialog.ShowDialog();
+                    Assert.Equal(answer == "是" ? DialogResult.Yes : DialogResult.No, dialog.CYReturnButton);
+                }
+        }
+
+        [Fact]
+        public void RepairWritesTheListTheServerGives()
+        {
+            using (WebServer web = new WebServer(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "/"))
+            using (Workspace w = new Workspace(proxy: web.Proxy))
+            using (new Dialogs("是"))
+            {
+                web.Serve("downloads.example/ClientZips.txt", "Served1.zip\r\nServed2.zip\r\n");
+                w.Start();
+                w.Click("RepairClientZipsToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Served1.zip", "Served2.zip" }, File.ReadAllLines(w.Game + "Game/ClientZips.txt"));
+            }
+        }
+    }
+}
