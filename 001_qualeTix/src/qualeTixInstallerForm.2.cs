@@ -154,7 +154,7 @@ namespace qualeTix
                                             }
 
                                             //防止复用其他皮肤的骨骼文件
-                                            if (skinDir == "" && outDir != "\\" && currExt == ".skl" && currExt == ".skn")
+                                            if (skinDir == "" && outDir != "\\" && currExt != ".skl" && currExt != ".skn")
                                             {
                                                 skinDir = GetChampName(outDir);
                                             }

@@ -829,6 +829,7 @@ namespace qualeTix
 
                     while (respStreamReader.Peek() >= 0)
                     { lists.Add(respStreamReader.ReadLine()); }
+                    myWebResponse.Close();
                     try
                     {
                         if (lists.Count > 0)

@@ -97,6 +97,7 @@ namespace qualeTix
 							clientZipsContent.Add(_strmReader.ReadLine());
 						}
 					}
+					WebRp.Close();
 				} catch {
 					notifyIcon1.ShowBalloonTip (20,"皮肤还原","网络连接错误，使用游戏默认文件还原...",ToolTipIcon.Info);
 					clientZipsContent.Add("Aatrox.zip");

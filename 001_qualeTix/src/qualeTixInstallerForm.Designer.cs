@@ -438,6 +438,7 @@ namespace qualeTix
             // notifyIcon1
             // 
             this.notifyIcon1.ContextMenuStrip = this.contextMenuStripList;
+            this.notifyIcon1.Icon = this.Icon;
             this.notifyIcon1.Text = "qualeTix";
             this.notifyIcon1.Visible = true;
             // 
@@ -596,8 +597,8 @@ namespace qualeTix
             this.ClientSize = new System.Drawing.Size(960, 540);
             this.Controls.Add(this.panelWeb);
             this.Controls.Add(this.panelForm);
-            this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.panelD3D);
             this.Controls.Add(this.panelDropSkin);
             this.Controls.Add(this.buttonRunGame);

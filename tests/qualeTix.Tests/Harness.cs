@@ -37,14 +37,16 @@ namespace qualeTix.Tests
             Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
         }
 
-        public const string QuietIni = "IfMsgInstall=0\nIfMsgUnInstall=0\nIfMsgDelete=0\nIfMsgExport=0\nIfMsgImport=0\n";
+        /// <summary>Every setting the tests rely on, so none is left over from an earlier test; no messages on success.</summary>
+        const string Defaults = "GridViewRowHeight=24\nAutoUpdate=1\nLoLRunFile=\nLoLBoxRunFile=\nTGPRunFile=\ndefaultRunAPP=0\nAfterRunAPP=0\n"
+                                + "IfMsgInstall=0\nIfMsgUnInstall=0\nIfMsgDelete=0\nIfMsgExport=0\nIfMsgImport=0\n";
 
-        public Workspace(string ini = QuietIni, string proxy = "http://127.0.0.1:9/")
+        public Workspace(string ini = "", string proxy = "http://127.0.0.1:9/")
         {
             Root = Path.Combine(Path.GetTempPath(), "qualeTix-" + Guid.NewGuid().ToString("N")) + "/";
             Game = Root + "game/";
             MakeGame();
-            File.WriteAllText(Root + Program.iniFile, "path=" + Game + "\nupdateVersion=" + Program.updateVersionNow + "\n" + ini);
+            File.WriteAllText(Root + Program.iniFile, "path=" + Game + "\nupdateVersion=" + Program.updateVersionNow + "\n" + Defaults + ini);
             Environment.CurrentDirectory = Root;
             WebRequest.DefaultWebProxy = new WebProxy(proxy);
             Program.ReadInI();
@@ -63,6 +65,7 @@ DATA\Characters\Akali\Akali.skn
 DATA\Characters\Ashe\AsheLoadScreen.dds
 DATA\Characters\Wolf\Wolf.dds
 DATA\Characters\GiantWolf\GiantWolf.dds
+DATA\Menu\Cursors\hand1.tga
 "));
             Write("Game/DATA/Characters/Ashe/Ashe.dds", "dds");
             Zip(Game + "Game/Characters.zip", Entry("DATA/Characters/Akali/Akali.skl", "skl"), Entry("DATA/Characters/Akali/Akali.skn", Skn(3, 3)));

@@ -77,6 +77,19 @@ namespace qualeTix.Tests
         }
 
         [Fact]
+        public void APackageOutsideTheCharactersIsNamedByItsGameFolder()
+        {
+            using (Workspace w = new Workspace())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                w.Start();
+                w.Drop(w.Package("cursor.zip", Workspace.Entry("data/menu/cursors/hand1.tga", "tga")));
+                Assert.Equal("Cursors", w.Table.Rows.Cast<DataRow>().Single()["Champion"]);
+                Assert.Equal("", dialogs.All);
+            }
+        }
+
+        [Fact]
         public void FilesThatAreNoSkinPackageAddNoRow()
         {
             using (Workspace w = new Workspace())

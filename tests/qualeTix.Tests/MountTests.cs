@@ -10,7 +10,7 @@ namespace qualeTix.Tests
     public class MountTests
     {
         /// <summary>Starts the manager and imports Akali skins "a" and "b" and a Lobby package.</summary>
-        static Workspace WithSkins(string ini = Workspace.QuietIni)
+        static Workspace WithSkins(string ini = "")
         {
             Workspace w = new Workspace(ini);
             w.Start();
@@ -200,11 +200,17 @@ namespace qualeTix.Tests
         }
 
         [Fact]
-        public void ExitFromTheTrayMenuClosesAndWritesTheIni()
+        public void CloseGoesToTheTrayWhichRestoresAndItsExitClosesAndWritesTheIni()
         {
             using (Workspace w = new Workspace())
             {
                 w.Start();
+                w.Click("panelFormClose_Click");
+                Assert.False(w.Form.ShowInTaskbar);
+                w.Click("notifyIcon1_Click");
+                Assert.True(w.Form.ShowInTaskbar);
+                Assert.Equal(System.Windows.Forms.FormWindowState.Normal, w.Form.WindowState);
+
                 File.Delete(w.Root + Program.iniFile);
                 w.Click("ExitToolStripMenuItem_Click");
                 Assert.True(w.Form.IsDisposed);

@@ -46,6 +46,7 @@ namespace qualeTix.Tests
             {
                 web.Serve("skinmanager.example/UpDate.txt", "0.5\nhttp://downloads.example/new.zip\nhttp://skinmanager.example/\n旧版本\n");
                 w.Start();
+                w.Click("buttonUpdate_Click");
                 Assert.Equal("", dialogs.All);
 
                 web.Serve("skinmanager.example/UpDate.txt", "9.9\nhttp://downloads.example/new.zip\nhttp://skinmanager.example/\n新功能一\n新功能二\n");

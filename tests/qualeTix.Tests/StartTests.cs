@@ -9,7 +9,7 @@ namespace qualeTix.Tests
         [Fact]
         public void StartOpensTheSkinTableAndCloseWritesEverySettingBack()
         {
-            using (Workspace w = new Workspace(Workspace.QuietIni + "LoLRunFile=/games/client\nLoLBoxRunFile=/games/box\nTGPRunFile=/games/tgp\n"
+            using (Workspace w = new Workspace("LoLRunFile=/games/client\nLoLBoxRunFile=/games/box\nTGPRunFile=/games/tgp\n"
                                                + "defaultRunAPP=2\nAfterRunAPP=1\nGridViewRowHeight=30\nAutoUpdate=0\n"))
             {
                 w.Start();
