@@ -8,9 +8,9 @@ namespace qualeTix
 {
     public static class Program
     {
-        //#D0D0D0 图标自字灰, #4E4E4E 背景灰
-        public static Color colorFore = ColorTranslator.FromHtml("#D0D0D0");
-        public static Color colorBack = ColorTranslator.FromHtml("#4E4E4E");
+        //两个程序共用一套配色（更新程序的Program）
+        public static Color colorFore = qualeTixUpdater.Program.colorFore;
+        public static Color colorBack = qualeTixUpdater.Program.colorBack;
 
         //本版本号与ini记录的上次版本号
         public static string updateVersionNow = "1.0";
