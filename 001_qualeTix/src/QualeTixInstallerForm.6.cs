@@ -7,9 +7,9 @@ namespace qualeTix
     public partial class qualeTixInstallerForm : Form
     {
         /// <summary>
-        /// Read once when this class first initializes; later Program changes aren't reflected.
+        /// The game folder is Program.LoLPath itself, so a folder chosen later reaches every reader at once.
         /// </summary>
-        public static string LoLPath = Program.LoLPath;
+        public static string LoLPath { get { return Program.LoLPath; } }
 
         public static string ClientZipsURL = "http://downloads.example/ClientZips.txt";
     }

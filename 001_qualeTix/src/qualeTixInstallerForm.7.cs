@@ -36,10 +36,11 @@ namespace qualeTix
         }
 
         /// <summary>
-        /// backgroundWorker1 这一次用 work 处理，完成后恢复为 DoWorkNew
+        /// backgroundWorker1 这一次用 work 处理，完成后恢复为 DoWorkNew；导入进行中时不改动，由拖拽处理提示忙碌
         /// </summary>
         private void AddSkinFiles(string[] files, DoWorkEventHandler work)
         {
+            bool swap = !backgroundWorker1.IsBusy;
             RunWorkerCompletedEventHandler restore = null;
             restore = delegate
             {
@@ -47,11 +48,14 @@ namespace qualeTix
                 backgroundWorker1.DoWork -= work;
                 backgroundWorker1.DoWork += backgroundWorker1_DoWorkNew;
             };
-            backgroundWorker1.DoWork -= backgroundWorker1_DoWorkNew;
-            backgroundWorker1.DoWork += work;
-            backgroundWorker1.RunWorkerCompleted += restore;
+            if (swap)
+            {
+                backgroundWorker1.DoWork -= backgroundWorker1_DoWorkNew;
+                backgroundWorker1.DoWork += work;
+                backgroundWorker1.RunWorkerCompleted += restore;
+            }
             panelDropSkin_DragDrop(this, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
-            if (!backgroundWorker1.IsBusy)
+            if (swap && !backgroundWorker1.IsBusy)
             {
                 restore(this, null);
             }

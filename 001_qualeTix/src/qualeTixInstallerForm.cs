@@ -263,7 +263,8 @@ namespace qualeTix
             NewCursor();
 
             //检查SKIN更新
-            CheckUpdate();
+            if (Program.AutoUpdate == "1")
+                CheckUpdate();
 
             //托盘点击事件
             notifyIcon1.DoubleClick += notifyIcon1_Click;

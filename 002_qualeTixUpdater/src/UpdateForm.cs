@@ -123,6 +123,8 @@ namespace qualeTixUpdater
                 btnList[i].Text = MsgForm.ButtonText(result);
                 btnList[i].Click += delegate { CYReturnButton = result; Close(); };
             }
+            panelFormClose.Click -= panelFormClose_Click;
+            panelFormClose.Click += delegate { CYReturnButton = DialogResult.Cancel; Close(); };
         }
         #endregion
         #region 友善訊息框

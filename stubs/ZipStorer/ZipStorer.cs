@@ -43,7 +43,9 @@ namespace System.IO.Compression
             string folder = Path.GetDirectoryName(filename);
             if (!string.IsNullOrEmpty(folder))
                 Directory.CreateDirectory(folder);
-            entry.Entry.ExtractToFile(filename, true);
+            using (Stream source = entry.Entry.Open())
+            using (Stream target = File.Create(filename))
+                source.CopyTo(target);
             return true;
         }
 

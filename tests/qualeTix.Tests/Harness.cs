@@ -50,7 +50,6 @@ namespace qualeTix.Tests
             Environment.CurrentDirectory = Root;
             WebRequest.DefaultWebProxy = new WebProxy(proxy);
             Program.ReadInI();
-            qualeTixInstallerForm.LoLPath = Program.LoLPath;
             Form1.Champions = null;
         }
 
@@ -63,6 +62,7 @@ DATA\Characters\Akali\AkaliLoadScreen.dds
 DATA\Characters\Akali\Akali.skl
 DATA\Characters\Akali\Akali.skn
 DATA\Characters\Ashe\AsheLoadScreen.dds
+DATA\Characters\Draven\Draven.dds
 DATA\Characters\Wolf\Wolf.dds
 DATA\Characters\GiantWolf\GiantWolf.dds
 DATA\Menu\Cursors\hand1.tga
@@ -261,7 +261,19 @@ DATA\Menu\Cursors\hand1.tga
             Button answer = buttons.FirstOrDefault(b => b.Text == Answer);
             if (answer != null) answer.PerformClick();
             else if (form is MsgForm) buttons.First().PerformClick();
-            else Ui.Call(form, "panelFormClose_Click", form, EventArgs.Empty);
+            // an update dialog without the answer's button is closed with its X
+            else Ui.Call(form.Controls.Find("panelFormClose", true)[0], "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>Answers Mono's folder dialog with the folder.</summary>
+        public static Action<Form> Folder(string folder)
+        {
+            return form =>
+            {
+                FolderBrowserDialog dialog = (FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                dialog.SelectedPath = folder;
+                form.DialogResult = DialogResult.OK;
+            };
         }
 
         public string All { get { lock (Texts) return string.Join("\n---\n", Texts); } }

@@ -61,6 +61,26 @@ namespace qualeTix.Tests
         }
 
         [Fact]
+        public void AMenuImportWhileOneRunsIsRefusedAndTheNextImportRunsOnce()
+        {
+            using (Workspace w = new Workspace())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                w.Start();
+                Func<string, DoWorkEventHandler> work = name => (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), w.Form, name);
+                w.Call("AddSkinFiles", new[] { AkaliPackage(w, "first.zip") }, work("backgroundWorker1_DoWorkNew"));
+                w.Call("AddSkinFiles", new[] { AkaliPackage(w, "busy.zip") }, work("backgroundWorker1_DoWorkManual"));
+                Assert.Contains("InvalidOperationException", dialogs.All);
+                w.WaitForImport();
+                w.Call("AddSkinFiles", new[] { AkaliPackage(w, "next.zip") }, work("backgroundWorker1_DoWorkNew"));
+                w.WaitForImport();
+
+                Assert.Single(w.Table.Select("SkinName = 'next'"));
+                Assert.Equal(w.Table.Rows.Count, Directory.GetFiles(w.Root + "Skins").Length);
+            }
+        }
+
+        [Fact]
         public void InfoFileGivesNameAuthorAndInfo()
         {
             using (Workspace w = new Workspace())

@@ -165,6 +165,53 @@ namespace qualeTix.Tests
         }
 
         [Fact]
+        public void ExportTakesFilesWhoseFoldersDifferInCase()
+        {
+            using (Workspace w = new Workspace())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                w.Write("Game/DATA/Characters/Draven/Draven_Axe.dds", "dds");
+                w.Start();
+                w.Drop(w.Package("斧头德莱文.zip", Workspace.Entry("DATA/Characters/Draven/Draven.dds", Workspace.Dds(4, 4)),
+                                 Workspace.Entry("DATA/Characters/Draven/Draven_Axe.dds", Workspace.Dds(8, 8))));
+                Assert.Equal(new[] { "DATA/Characters/Draven/Draven.dds", "data/characters/draven/Draven_Axe.dds" },
+                             Workspace.ZipNames(w.Root + "Skins/" + Zip(w, "斧头德莱文")).OrderBy(n => n, StringComparer.Ordinal));
+                w.Select("斧头德莱文");
+                w.Click("buttonExport_Click");
+
+                Assert.Equal(new[] { "Draven.dds", "Draven_Axe.dds", "qualeTixInfo.txt" },
+                             Workspace.ZipNames(w.Root + "Export/斧头德莱文-cc英雄联盟皮肤管理器导出皮肤文件.zip").Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal("皮肤导出完毕\n", dialogs.All);
+            }
+        }
+
+        [Fact]
+        public void AGameFolderChosenFromTheMenuIsWhereTheLobbyMounts()
+        {
+            using (Workspace w = new Workspace())
+            using (Dialogs dialogs = new Dialogs("是"))
+            {
+                w.Start();
+                w.Drop(w.Package("lobby.zip", Workspace.Entry("air/mod/chrome/themes/parchment/chromeassets.swf", "new chrome")));
+                string other = w.Root + "other/";
+                foreach (string file in Directory.GetFiles(w.Game, "*", SearchOption.AllDirectories))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(other + file.Substring(w.Game.Length)));
+                    File.Copy(file, other + file.Substring(w.Game.Length));
+                }
+                File.WriteAllText(other + "Air/mod/chrome/themes/parchment/chromeassets.swf", "original other");
+                dialogs.Other = Dialogs.Folder(other.TrimEnd('/'));
+                w.Click("setupGamePathToolStripMenuItem_Click");
+                w.Select("lobby");
+                w.Click("buttonInstall_Click");
+
+                Assert.Equal("new chrome", File.ReadAllText(other + "Air/mod/chrome/themes/parchment/chromeassets.swf"));
+                Assert.Equal("original", w.Read("Air/mod/chrome/themes/parchment/chromeassets.swf"));
+                Assert.Equal("original other", File.ReadAllText(w.Root + "GameBackup/Lobby/Air/mod/chrome/themes/parchment/chromeassets.swf"));
+            }
+        }
+
+        [Fact]
         public void BackUpKeepsEveryCopyOfTheDatabase()
         {
             using (Workspace w = WithSkins())

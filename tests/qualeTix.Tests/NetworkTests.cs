@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using qualeTixUpdater;
 using Xunit;
@@ -53,6 +54,46 @@ namespace qualeTix.Tests
                 w.Click("buttonUpdate_Click");
                 Assert.Contains("新功能一\r\n新功能二", dialogs.All.Replace("\r\n", "\n").Replace("\n", "\r\n"));
                 Assert.Contains("更新自动支援程式", dialogs.All);
+            }
+        }
+
+        const string NewVersion = "9.9\nhttp://downloads.example/new.zip\nhttp://skinmanager.example/\n新功能一\n";
+
+        static int UpdateDialogs(Dialogs dialogs) { lock (dialogs.Texts) return dialogs.Texts.Count(t => t.Contains("新功能一")); }
+
+        [Fact]
+        public void TheCheckAtStartFollowsTheSettingWhileTheMenuAlwaysChecks()
+        {
+            using (WebServer web = new WebServer(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "/"))
+            {
+                web.Serve("skinmanager.example/UpDate.txt", NewVersion);
+                foreach (string auto in new[] { "0", "1" })
+                    using (Workspace w = new Workspace("AutoUpdate=" + auto + "\n", web.Proxy))
+                    using (Dialogs dialogs = new Dialogs())
+                    {
+                        w.Start();
+                        Assert.Equal(auto == "1" ? 1 : 0, UpdateDialogs(dialogs));
+                        w.Click("buttonUpdate_Click");
+                        Assert.Equal(auto == "1" ? 2 : 1, UpdateDialogs(dialogs));
+                    }
+            }
+        }
+
+        [Fact]
+        public void TheUpdateDialogsCloseButtonLeavesAWorkingManager()
+        {
+            using (WebServer web = new WebServer(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "/"))
+            using (Workspace w = new Workspace(proxy: web.Proxy))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                web.Serve("skinmanager.example/UpDate.txt", NewVersion);
+                w.Start();
+                w.Click("buttonUpdate_Click");
+                Assert.Equal(2, UpdateDialogs(dialogs));
+                Assert.True(w.Form.Visible);
+                Assert.Same(w.Table, w.Grid.DataSource);
+                w.Click("buttonMenu_Click");
+                Assert.True(Ui.Field<ContextMenuStrip>(w.Form, "contextMenuStrip1").Visible);
             }
         }
 

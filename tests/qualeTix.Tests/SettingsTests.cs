@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,12 +76,7 @@ namespace qualeTix.Tests
                 Directory.CreateDirectory(other);
                 foreach (string folder in new[] { other, w.Game + "Game", w.Game.TrimEnd('/') })
                 {
-                    dialogs.Other = form =>
-                    {
-                        FolderBrowserDialog dialog = (FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                        dialog.SelectedPath = folder;
-                        form.DialogResult = DialogResult.OK;
-                    };
+                    dialogs.Other = Dialogs.Folder(folder);
                     Program.LoLPath = "unchanged";
                     w.Click("setupGamePathToolStripMenuItem_Click");
                     Assert.Equal(folder == other || folder.EndsWith("Game") ? "unchanged" : folder + @"\", Program.LoLPath);
