@@ -482,7 +482,7 @@ namespace qualeTix
             sKin.Files.Add(@"Skins\Base\Animations\Thresh_idle1.anm");
             sKin.Files.Add(@"Skins\Base\Animations\Thresh_recall.anm");
             sKin.Files.Add(@"Skins\Base\Animations\thresh_recall_loop.anm");
-            sKin.Files.Add(@"Skins\Base\Animations\thresh_recall_loop.anm");
+            sKin.Files.Add(@"Skins\Base\Animations\thresh_recall_windup.anm");
             sKin.Files.Add(@"Skins\Base\Animations\Thresh_death.anm");
             sKin.Files.Add(@"");
             sKin.Files.Add(@"");

@@ -224,7 +224,7 @@ namespace qualeTix
                             if (skinDir == "")
                             {
                                 Msg("1.请确认此文件为游戏皮肤文件" + System.Environment.NewLine + "2.此皮肤已过期", "皮肤提取错误", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
-                                return;
+                                continue;
                             }
 
                             //生成皮肤压缩包（x文件目录，x皮肤预览，x皮肤入场）
@@ -254,7 +254,7 @@ namespace qualeTix
                                 FileInfo[] fileList = GetFilelist(ApplicationPath + qualeTixTemp);
                                 foreach (FileInfo fi in fileList)
                                 {
-                                    if (fi.FullName.ToString().ToLower() != talnoNexInfoFileName.ToLower())
+                                    if (Path.GetFileName(fi.FullName).ToLower() != talnoNexInfoFileName.ToLower())
                                     {
                                         zip.AddFile(ZipStorer.Compression.Deflate,
                                                     fi.FullName.ToString(),
@@ -474,6 +474,11 @@ namespace qualeTix
                                             }
                                         }
                                     }
+                                    else if (Path.GetFileName(entryPath) == talnoNexInfoFileName.ToLower())
+                                    {
+                                        Directory.CreateDirectory(ApplicationPath + qualeTixTemp);
+                                        entry.WriteToFile(ApplicationPath + qualeTixTemp + talnoNexInfoFileName, new ExtractionOptions { Overwrite = true });
+                                    }
                                     else if (currExt == ".jpg" && jpgFile == "")
                                     {
                                         string fileName = Path.GetFileName(entryPath).ToLower();
@@ -493,7 +498,7 @@ namespace qualeTix
                             if (skinDir == "")
                             {
                                 Msg("1.请确认此文件为游戏皮肤文件" + System.Environment.NewLine + "2.此皮肤已过期", "皮肤提取错误", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
-                                return;
+                                continue;
                             }
 
                             //生成皮肤压缩包（x文件目录，x皮肤预览，x皮肤入场）
@@ -734,7 +739,7 @@ namespace qualeTix
 
         public bool ifParticlesFormFilePath(string filePath)
         {
-            string pattern3 = @"^(game\\)?(data\\)?(shared\\)?particles\\" + Path.GetFileName(filePath).Replace(".", @"\.") + ".*$";
+            string pattern3 = @"^(game\\)?(data\\)?(shared\\)?particles\\" + Regex.Escape(Path.GetFileName(filePath)) + ".*$";
 
             MatchCollection match = Regex.Matches(filePath, pattern3, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
             if (match.Count > 0)

@@ -48,25 +48,27 @@ namespace qualeTix
                 FileInfo[] rootFiles = rootInfo.GetFiles();
                 foreach (FileInfo rootF in rootFiles) {
                     try {
-                        StreamReader rSR = File.OpenText(rootF.FullName);
-                        string rline;
-                        while ((rline = rSR.ReadLine()) != null)
+                        using (StreamReader rSR = File.OpenText(rootF.FullName))
                         {
-                            // Trailing whitespace is stripped so a line ending in spaces can still
-                            // be found inside FileName.
-                            rline = rline.TrimEnd();
-                            // A line matches when the requested path contains it, ignoring case.
-                            // The first hit in file order wins, and the directory part of that
-                            // line is returned, not that of FileName.
-                            if (FileName.ToLower().Contains(rline.ToLower())) // 说明目标文件存在于ROOT级文件
+                            string rline;
+                            while ((rline = rSR.ReadLine()) != null)
                             {
-                                ReturnStr = Path.GetDirectoryName(rline);
+                                // Trailing whitespace is stripped so a line ending in spaces can still
+                                // be found inside FileName.
+                                rline = rline.TrimEnd();
+                                // A line matches when the requested path contains it, ignoring case;
+                                // blank lines match nothing. The first hit in file order wins, and the
+                                // directory part of that line is returned, not that of FileName.
+                                if (rline != "" && FileName.ToLower().Contains(rline.ToLower())) // 说明目标文件存在于ROOT级文件
+                                {
+                                    ReturnStr = Path.GetDirectoryName(rline);
 
-                                return ReturnStr;
+                                    return ReturnStr;
+                                }
                             }
+                            rSR.Close();
+                            rSR.Dispose();
                         }
-                        rSR.Close();
-                        rSR.Dispose();
                     } catch (Exception fourEx) {
                         Msg(fourEx.ToString(), "", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
                     }
@@ -128,8 +130,9 @@ namespace qualeTix
                         }
 
                         // 没得找到的时候再找一次不带角色名的文件
-                        pReg = "^(.*)\\\\" + FileName.Replace(".", "\\.") + ".*$";
-                        MatchCollection pMatches = Regex.Matches(str, pReg, RegexOptions.Multiline| RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                        // pReg stays as it is, so the next list is searched by character first again.
+                        string pNameReg = "^(.*)\\\\" + FileName.Replace(".", "\\.") + ".*$";
+                        MatchCollection pMatches = Regex.Matches(str, pNameReg, RegexOptions.Multiline| RegexOptions.IgnoreCase | RegexOptions.Compiled);
                         if (pMatches.Count > 0)
                         {
                             ReturnStr = pMatches[0].Groups[1].ToString();
@@ -199,10 +202,12 @@ namespace qualeTix
                         if (f.Contains(Path.GetFileName(FileName)))
                         {
                            ReturnStr =Path.GetDirectoryName(f);
+                            arch7z_1.Dispose();
                             return ReturnStr;
                         }
                     }
                  }
+                 arch7z_1.Dispose();
             }
 
             // "错误" is the not-found result; callers have to compare against it rather than expect
@@ -323,10 +328,11 @@ namespace qualeTix
             }
             Directory.CreateDirectory(this.ApplicationPath + zipContentsDir);
 
+            ZipStorer zip = null;
             try
             {
                 string filePath = Program.LoLPath + GamePath + "ZipContents.Zip";
-                ZipStorer zip = ZipStorer.Open(filePath, FileAccess.Read);
+                zip = ZipStorer.Open(filePath, FileAccess.Read);
 
                 List<ZipStorer.ZipFileEntry> dir = zip.ReadCentralDir();
 
@@ -360,6 +366,7 @@ namespace qualeTix
             {
                 // Any failure, including a missing ZipContents.Zip, yields false; files already
                 // extracted before the failure stay in the folder.
+                if (zip != null) zip.Close();
                 return false;
             }
         }
@@ -481,8 +488,8 @@ namespace qualeTix
                         string SelectAppIndex = SelectedRowView.Row["Id"].ToString();
                         // LoginUI and Lobby packages go through InstallOtherSkin. A failure there
                         // returns from the whole handler, so the remaining selected rows are
-                        // skipped and the list is not refreshed. A failed regular install only
-                        // shows a message.
+                        // skipped and the list is not refreshed. A failed regular install shows a
+                        // message and leaves its row as it was.
                         if ((Champ != "LoginUI")&&(Champ != "Lobby"))
                         {
                             //用列表里的信息和选中列表里的Champ(英雄名称)判断有无英雄的皮肤模型重定向
@@ -623,6 +630,11 @@ namespace qualeTix
                                 {
                                     Msg("皮肤 " + SkinName + " 已卸载", "", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
                                 }
+                            }
+                            else
+                            {
+                                Msg("皮肤 " + SkinName + " 卸载失败", "卸载失败", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
+                                continue;
                             }
                         }
                         else if ((Champ == "LoginUI")||(Champ == "Lobby"))

@@ -315,6 +315,7 @@ namespace qualeTix
                             }
                         }
                     }
+                    zip.Close();
                 }
             }
             catch (Exception)
@@ -820,7 +821,7 @@ namespace qualeTix
 
                 System.Net.WebResponse myWebResponse = myWebRequest.GetResponse(); //创建WebResponse对象
 
-                if (myWebResponse.ContentLength > 0)
+                if (myWebResponse.ContentLength != 0)
                 {
                     List<string> lists = new List<string>();
 
@@ -834,7 +835,7 @@ namespace qualeTix
                     {
                         if (lists.Count > 0)
                         {
-                            float ver = float.Parse(lists[0]);
+                            float ver = float.Parse(lists[0], System.Globalization.CultureInfo.InvariantCulture);
                             string url = lists[1];
                             string homepage = lists[2];
                             string info = string.Empty;
@@ -842,7 +843,7 @@ namespace qualeTix
                             {
                                 info += lists[i] + Environment.NewLine;
                             }
-                            if (ver > float.Parse(Program.updateVersionNow))
+                            if (ver > float.Parse(Program.updateVersionNow, System.Globalization.CultureInfo.InvariantCulture))
                             {
                                 DialogResult result = ShowUpdateForm(url, homepage, info, "", "", MessageBoxButtons.YesNo);
                                 try

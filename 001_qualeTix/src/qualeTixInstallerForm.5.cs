@@ -67,11 +67,10 @@ namespace qualeTix
 				string tempMsg = "你的.Net FrameWork版本为:" + DotNetVersions[DotNetVersions.Length-1];
 				Microsoft.Win32.RegistryKey RegDirectX = null;
 				RegDirectX = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\microsoft\directx");
-				// The DirectX key is only closed when it has a Version value.
-				if (RegDirectX.GetValue("Version") != null) {
+				if (RegDirectX != null && RegDirectX.GetValue("Version") != null) {
 					tempMsg += System.Environment.NewLine + "你的DirectX版本为:" + RegDirectX.GetValue("Version");
-					RegDirectX.Close();
 				}
+				if (RegDirectX != null) RegDirectX.Close();
 				Msg(tempMsg,"",MessageBoxButtons.OK);
 			} else Msg("未检测到你的运行环境","",MessageBoxButtons.OK);
 		}
@@ -90,7 +89,7 @@ namespace qualeTix
 					notifyIcon1.ShowBalloonTip (20,"皮肤还原","ClientZips.txt文件读取中，请稍候...",ToolTipIcon.Info);
 					WebCl=WebRequest.Create(ClientZipsURL);
 					WebRp= WebCl.GetResponse();
-					if (WebRp.ContentLength>0) {
+					if (WebRp.ContentLength!=0) {
 						_stream = WebRp.GetResponseStream();
 						_strmReader = new StreamReader(_stream,Encoding.UTF8);
 						while (_strmReader.Peek()>=0) {
@@ -201,8 +200,9 @@ namespace qualeTix
 		//解压文件
 		public bool ExtractSkin(string skinFile, string aimPath)
 		{
+			ZipStorer zip = null;
 			try {
-				ZipStorer zip = ZipStorer.Open(skinFile, FileAccess.Read);
+				zip = ZipStorer.Open(skinFile, FileAccess.Read);
 				List<ZipStorer.ZipFileEntry> dir = zip.ReadCentralDir();
 				foreach (ZipStorer.ZipFileEntry entry in dir) {
 					// Entries that would resolve outside aimPath are skipped silently rather than
@@ -217,6 +217,7 @@ namespace qualeTix
 				zip.Close();
 				return true;
 			} catch (Exception e) {
+				if (zip != null) zip.Close();
 				Msg(e.ToString());
 				return false;
 			}
@@ -470,7 +471,8 @@ namespace qualeTix
 						entry.WriteToDirectory(tempZipPathName, new ExtractionOptions { ExtractFullPath = true, Overwrite = true });
 					}
 				}
-				using (Stream stream = File.OpenWrite(aimFile))
+				archive.Dispose();
+				using (Stream stream = File.Create(aimFile))
 				using (var zipWriter = WriterFactory.Open(stream, ArchiveType.Zip, new WriterOptions(CompressionType.Deflate)))
 				{
 					FileInfo[] filelist = GetFilelist(tempZipPathName);
@@ -494,9 +496,10 @@ namespace qualeTix
 				Msg("第一次使用本软件，请观看视频教程");
 				MovieHelpToolStripMenuItem_Click(this,null);
 			}
-			// Versions are compared as floats, so "1.10" counts as lower than "1.9". The notes
-			// show on a newer version or when forced, and WriteInI then records the state.
-			if (float.Parse(Program.updateVersionNow) > float.Parse(Program.updateVersionOld)
+			// Versions are compared as floats (read with a dot in any culture), so "1.10" counts as
+			// lower than "1.9". The notes show on a newer version or when forced, and WriteInI then
+			// records the state.
+			if (float.Parse(Program.updateVersionNow, System.Globalization.CultureInfo.InvariantCulture) > float.Parse(Program.updateVersionOld, System.Globalization.CultureInfo.InvariantCulture)
 			    || canShow) {
 				string updateMsg = "";
 				updateMsg += Environment.NewLine;
@@ -578,8 +581,8 @@ namespace qualeTix
 			string arguments=string.Empty;
 			string[] args = System.Environment.GetCommandLineArgs();
 			
-			// Rebuilds the command line from every argument except the last, including args[0].
-			for(int i=0;i<args.Length-1;i++)
+			// Rebuilds the command line from every argument after args[0], the program itself.
+			for(int i=1;i<args.Length;i++)
 			{
 				arguments+=args[i]+" ";
 			}
@@ -710,10 +713,13 @@ namespace qualeTix
 			var skinName = new SkinName();
 			skinNames.MakeSkinNameList();
 			if (type4Languagee == "EN2CH") {
+				// An exact match wins; only then is each entry tried for containment, in list order.
 				for (int i = 0; i < skinNames.List.Count; i++) {
-					// Each entry is tried for an exact match and then for containment, in list
-					// order. An earlier entry whose English name is a substring wins over a later
-					// exact match.
+					if (textName.ToLower() == skinNames.List[i].NameEN.ToLower()) {
+						return skinNames.List[i];
+					}
+				}
+				for (int i = 0; i < skinNames.List.Count; i++) {
 					if (textName.ToLower() == skinNames.List[i].NameEN.ToLower()) {
 						skinName = skinNames.List[i];
 						return skinName;

@@ -309,34 +309,40 @@ namespace qualeTixUpdater
         }
         private void WebCompleteMonitor()
         {
-            CheckForIllegalCrossThreadCalls = false;
             int gap = 1000;
             for (int i = 0; i < 120; i++)
             {
                 if (this.isFinded) { return; }
                 Thread.Sleep(gap);
             }
-            labelText.Text = "連線錯誤5~30分鐘後重試";            
+            OnUI(delegate { labelText.Text = "連線錯誤5~30分鐘後重試"; });
         }
         private void GetReady4DownLoad()
         {
-            CheckForIllegalCrossThreadCalls = false;
             int gap = 1000;
             for (int i = 5; i > 0; i--)
             {
-                labelText.Text = "更新資料擷取中...(" +i.ToString() + "秒內尚未完成將於5~30分鐘後重試)";
+                OnUI(delegate { labelText.Text = "更新資料擷取中...(" +i.ToString() + "秒內尚未完成將於5~30分鐘後重試)"; });
                 Thread.Sleep(gap);
             }
-            labelText.Text = "未偵測到任何更新";
-            EnableButton(true, true);
+            OnUI(delegate { labelText.Text = "未偵測到任何更新"; EnableButton(true, true); });
         }
         private void EnableButton(bool state, bool visible = true)
         {
+            string[] urls = { downloadURL1, downloadURL2, downloadURL3 };
             for (int i = 0; i < btnList.Count; i++)
             {
-                btnList[i].Enabled = state;
+                //顯示的下載按鈕只在頁面有其連結時啟用
+                btnList[i].Enabled = state && (!visible || !string.IsNullOrEmpty(urls[i]));
                 btnList[i].Visible = visible;
             }
+        }
+        /*背景執行緒經由此在UI執行緒上更新控制項*/
+        private void OnUI(MethodInvoker action)
+        {
+            if (IsDisposed) return;
+            if (InvokeRequired) Invoke(action);
+            else action();
         }
         private void webBrowser1_ProgressChanged(object sender, WebBrowserProgressChangedEventArgs e)
         {
@@ -399,15 +405,19 @@ namespace qualeTixUpdater
         private void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             timer1.Enabled = false;
+            //下載失敗或取消時不解壓縮, 可再按下載重試
+            if (e.Error != null || e.Cancelled)
+            {
+                labelText.Text = "連線錯誤5~30分鐘後重試";
+                EnableButton(true, true);
+                return;
+            }
             Thread t2 = new Thread(ExtractUpdateFile);
             t2.Start();
         }
         private void ExtractUpdateFile()
         {
-            //允許跨執行緒操作控制項
-            CheckForIllegalCrossThreadCalls = false;
-            labelText.Text = "解壓縮中...";
-            progressBar1.Value = 0;
+            OnUI(delegate { labelText.Text = "解壓縮中..."; progressBar1.Value = 0; });
             string tempPath = ApplicationPath + UpdatePath + ExtractTempPath;
             //創建解壓縮暫存目錄
             if (!System.IO.Directory.Exists(tempPath))
@@ -418,26 +428,29 @@ namespace qualeTixUpdater
                 System.IO.Directory.CreateDirectory(tempPath);
             }
             var archive = ArchiveFactory.Open(ApplicationPath + UpdatePath + UpdateFile);
-            progressBar1.Maximum = archive.Entries.Count();//設定 progressbar 最大值
+            OnUI(delegate { progressBar1.Maximum = archive.Entries.Count(); });//設定 progressbar 最大值
+            string tempRoot = Path.GetFullPath(tempPath);
             foreach (var entry in archive.Entries)
             {
-                if (!entry.IsDirectory && (!entry.Key.ToLower().Contains("web.ini")) && (!entry.Key.ToLower().Contains(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName))) //非目錄且非web.ini
+                if (!entry.IsDirectory && (!entry.Key.ToLower().Contains("web.ini")) && (!entry.Key.ToLower().Contains(Path.GetFileName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName).ToLower()))) //非目錄且非web.ini
                 {
+                    //解到暫存目錄外的項目略過
+                    if (!Path.GetFullPath(tempPath + entry.Key).StartsWith(tempRoot, StringComparison.OrdinalIgnoreCase)) continue;
                     entry.WriteToDirectory(tempPath, new ExtractionOptions { ExtractFullPath = true, Overwrite = true });
-                    progressBar1.Value += 1;
+                    OnUI(delegate { progressBar1.Value += 1; });
                 }
             }
             archive.Dispose();
-            labelText.Text = "驗證中...";
+            OnUI(delegate { labelText.Text = "驗證中..."; });
             string tempDirName = ApplicationPath + UpdatePath + ExtractTempPath;
             DirectoryInfo dir = new DirectoryInfo(tempDirName);
             FileInfo[] fileList = dir.GetFiles("*.*", SearchOption.AllDirectories);
-            progressBar1.Maximum = fileList.Length;//設定 progressbar 最大值
-            progressBar1.Value = 0;
+            OnUI(delegate { progressBar1.Maximum = fileList.Length; progressBar1.Value = 0; });//設定 progressbar 最大值
             string targetPath;
+            bool copyFailed = false;
             foreach (FileInfo file in fileList)
             {
-                progressBar1.Value += 1;
+                OnUI(delegate { progressBar1.Value += 1; });
                 targetPath = file.DirectoryName.ToLower() + "\\";
                 targetPath = targetPath.Replace(tempDirName.ToLower(), "");
                 targetPath = ApplicationPath + targetPath;
@@ -446,12 +459,15 @@ namespace qualeTixUpdater
                     if (!Directory.Exists(targetPath)) Directory.CreateDirectory(targetPath);
                     file.CopyTo(targetPath + Path.GetFileName(file.FullName), true);
                 }
-                catch { }
+                catch { copyFailed = true; }
             }
-            labelText.Text = "解壓縮完成，結束自動更新程式後請自行手動啟動主程式...";
-            EnableButton(true, false);
-            buttonUpdate2.Text = "取消更新";
-            buttonUpdate2.Visible = true;
+            OnUI(delegate
+            {
+                labelText.Text = copyFailed ? "部分檔案無法覆蓋，請結束主程式後重新更新..." : "解壓縮完成，結束自動更新程式後請自行手動啟動主程式...";
+                EnableButton(true, false);
+                buttonUpdate2.Text = "取消更新";
+                buttonUpdate2.Visible = true;
+            });
         }
         private void CopyDirectory(string srcdir, string desdir)
         {

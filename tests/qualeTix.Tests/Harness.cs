@@ -220,6 +220,39 @@ DATA\Menu\Cursors\hand1.tga
         public void Dispose() { process.Kill(); process.WaitForExit(); }
     }
 
+    /// <summary>A proxy that answers every request with the text sent in chunks, giving no length, as servers do for generated pages.</summary>
+    public sealed class ChunkedServer : IDisposable
+    {
+        public readonly string Proxy;
+        readonly System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+
+        public ChunkedServer(string text)
+        {
+            listener.Start();
+            Proxy = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            byte[] body = Encoding.UTF8.GetBytes(text);
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\nConnection: close\r\n\r\n" + body.Length.ToString("x") + "\r\n");
+            byte[] end = Encoding.ASCII.GetBytes("\r\n0\r\n\r\n");
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
+                        using (Stream stream = client.GetStream())
+                        {
+                            StreamReader request = new StreamReader(stream);
+                            while (!string.IsNullOrEmpty(request.ReadLine())) { }
+                            foreach (byte[] part in new[] { head, body, end }) stream.Write(part, 0, part.Length);
+                        }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { listener.Stop(); }
+    }
+
     /// <summary>Answers the dialogs the program shows (on any thread), keeping their texts.</summary>
     public sealed class Dialogs : IDisposable
     {

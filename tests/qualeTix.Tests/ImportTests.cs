@@ -129,7 +129,7 @@ namespace qualeTix.Tests
         public void GamePathIsFoundFromTheZipContentsListsThenFromData()
         {
             using (Workspace w = new Workspace())
-            using (new Dialogs())
+            using (Dialogs dialogs = new Dialogs())
             {
                 w.Start();
                 Assert.True((bool)w.Call("ExtractZipContents"));
@@ -140,6 +140,13 @@ namespace qualeTix.Tests
                 Assert.Equal(@"DATA\Characters\Akali", find("akaliloadscreen.dds", "akali"));
                 Assert.Equal(@"data\characters\ashe", find("ashe.dds", "ashe"));
                 Assert.Equal("错误", find("unknown.dds", ""));
+
+                // the lists stay closed after a lookup; a list without the file (Characters.txt, read first here)
+                // and with blank lines, then one naming it for two characters
+                File.AppendAllText(w.Root + "ZipContents/Characters.txt", "\r\n\r\n");
+                File.WriteAllText(w.Root + "ZipContents/Ahri.txt", "DATA\\Characters\\Ahri\\glow.dds\r\nDATA\\Characters\\Akali\\glow.dds\r\n");
+                Assert.Equal(@"DATA\Characters\Akali", find("glow.dds", "akali"));
+                Assert.Equal("", dialogs.All);
             }
         }
     }

@@ -97,7 +97,7 @@ namespace qualeTix.Tests
         }
 
         [Fact]
-        public void AMissingZipIsNotMounted()
+        public void AMissingZipIsNeitherMountedNorUnmounted()
         {
             using (Workspace w = WithSkins())
             using (Dialogs dialogs = new Dialogs())
@@ -108,6 +108,15 @@ namespace qualeTix.Tests
                 Assert.Contains("皮肤文件丢失，挂载失败", dialogs.All);
                 Assert.Equal("未挂载", State(w, "a"));
                 Assert.Equal(2, ClientZips(w).Length);
+
+                w.Select("b");
+                w.Click("buttonInstall_Click");
+                File.Delete(w.Root + "Skins/" + Zip(w, "b"));
+                w.Select("b");
+                w.Click("buttonUnInstall_Click");
+                Assert.Contains("皮肤 b 卸载失败", dialogs.All);
+                Assert.NotEqual("未挂载", State(w, "b"));
+                Assert.Contains(@"qualeTixs\" + Zip(w, "b"), ClientZips(w));
             }
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using qualeTixUpdater;
 using Xunit;
@@ -54,6 +56,14 @@ namespace qualeTix.Tests
                 w.Click("buttonUpdate_Click");
                 Assert.Contains("新功能一\r\n新功能二", dialogs.All.Replace("\r\n", "\n").Replace("\n", "\r\n"));
                 Assert.Contains("更新自动支援程式", dialogs.All);
+            }
+            using (ChunkedServer chunked = new ChunkedServer(NewVersion))
+            using (Workspace w = new Workspace("AutoUpdate=0\n", chunked.Proxy))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                w.Start();
+                w.Click("buttonUpdate_Click");
+                Assert.Contains("新功能一", dialogs.All);
             }
         }
 
@@ -120,6 +130,38 @@ namespace qualeTix.Tests
                 w.Start();
                 w.Click("RepairClientZipsToolStripMenuItem_Click");
                 Assert.Equal(new[] { "Served1.zip", "Served2.zip" }, File.ReadAllLines(w.Game + "Game/ClientZips.txt"));
+            }
+            using (ChunkedServer chunked = new ChunkedServer("Served1.zip\r\n"))
+            using (Workspace w = new Workspace("AutoUpdate=0\n", chunked.Proxy))
+            using (new Dialogs("是"))
+            {
+                w.Start();
+                w.Click("RepairClientZipsToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Served1.zip" }, File.ReadAllLines(w.Game + "Game/ClientZips.txt"));
+            }
+        }
+
+        [Fact]
+        public void TheUpdaterOffersOnlyTheLinksItFoundAndAFailedDownloadCanBeTriedAgain()
+        {
+            using (WebServer web = new WebServer(Path.GetTempPath() + Guid.NewGuid().ToString("N") + "/"))
+            using (Workspace w = new Workspace(proxy: web.Proxy))
+            {
+                UpdateForm updater = new UpdateForm(new[] { "http://updates.example/download.html" });
+                // the page's links, as its browser would have found them (Mono's WebBrowser loads no page)
+                typeof(UpdateForm).GetField("isFinded", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(updater, true);
+                typeof(UpdateForm).GetField("downloadURL1", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(updater, "http://downloads.example/missing.zip");
+                updater.Show();
+                Label text = (Label)updater.Controls.Find("labelText", true)[0];
+                Button[] buttons = new[] { "buttonUpdate1", "buttonUpdate2", "buttonUpdate3" }.Select(b => (Button)updater.Controls.Find(b, true)[0]).ToArray();
+                new Thread(() => Ui.Call(updater, "GetReady4DownLoad")).Start();
+                Assert.True(Ui.WaitFor(() => text.Text == "未偵測到任何更新", 10000));
+                Assert.Equal(new[] { true, false, false }, buttons.Select(b => b.Enabled));
+
+                buttons[0].PerformClick();
+                Assert.False(buttons[0].Enabled);
+                Assert.True(Ui.WaitFor(() => text.Text == "連線錯誤5~30分鐘後重試" && buttons[0].Enabled));
+                updater.Dispose();
             }
         }
     }
