@@ -259,7 +259,7 @@ DATA\Menu\Cursors\hand1.tga
         public readonly List<string> Texts = new List<string>();
         public string Answer = "确定";
         public Action<Form> Other;
-        readonly HashSet<Form> handled = new HashSet<Form>();
+        readonly Dictionary<Form, Stopwatch> handled = new Dictionary<Form, Stopwatch>();
         readonly System.Threading.Timer timer;
 
         public Dialogs(string answer = "确定", Action<Form> other = null)
@@ -276,12 +276,19 @@ DATA\Menu\Cursors\hand1.tga
             foreach (Form form in forms)
             {
                 if (!form.Visible || !form.Modal || form is qualeTixInstallerForm) continue;
-                lock (handled) { if (!handled.Add(form)) continue; }
-                form.BeginInvoke((Action)(() => Handle(form)));
+                Stopwatch since;
+                lock (handled)
+                {
+                    // a dialog still open a second after its answer (answered before it was ready) is answered again
+                    if (handled.TryGetValue(form, out since) && since.ElapsedMilliseconds < 1000) continue;
+                    handled[form] = Stopwatch.StartNew();
+                }
+                bool again = since != null;
+                form.BeginInvoke((Action)(() => Handle(form, again)));
             }
         }
 
-        void Handle(Form form)
+        void Handle(Form form, bool again)
         {
             if (!(form is MsgForm) && !(form is UpdateForm))
             {
@@ -289,11 +296,11 @@ DATA\Menu\Cursors\hand1.tga
                 return;
             }
             List<Control> controls = Ui.All(form);
-            lock (Texts) Texts.Add(string.Join("\n", controls.OfType<Label>().Select(l => l.Text)));
+            if (!again) lock (Texts) Texts.Add(string.Join("\n", controls.OfType<Label>().Select(l => l.Text)));
             List<Button> buttons = controls.OfType<Button>().Where(b => b.Visible).ToList();
             Button answer = buttons.FirstOrDefault(b => b.Text == Answer);
-            if (answer != null) answer.PerformClick();
-            else if (form is MsgForm) buttons.First().PerformClick();
+            if (answer != null) Ui.Call(answer, "OnClick", EventArgs.Empty);
+            else if (form is MsgForm) Ui.Call(buttons.First(), "OnClick", EventArgs.Empty);
             // an update dialog without the answer's button is closed with its X
             else Ui.Call(form.Controls.Find("panelFormClose", true)[0], "OnClick", EventArgs.Empty);
         }
