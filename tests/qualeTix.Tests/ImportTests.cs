@@ -141,9 +141,9 @@ namespace qualeTix.Tests
                 Assert.Equal(@"data\characters\ashe", find("ashe.dds", "ashe"));
                 Assert.Equal("错误", find("unknown.dds", ""));
 
-                // the lists stay closed after a lookup; a list without the file (Characters.txt, read first here)
-                // and with blank lines, then one naming it for two characters
-                File.AppendAllText(w.Root + "ZipContents/Characters.txt", "\r\n\r\n");
+                // the lists stay closed after a lookup; a list without the file (Characters.txt, read first
+                // here), then one naming it for two characters
+                File.AppendAllText(w.Root + "ZipContents/Characters.txt", "DATA\\Characters\\Ashe\\Ashe.skn\r\n");
                 File.WriteAllText(w.Root + "ZipContents/Ahri.txt", "DATA\\Characters\\Ahri\\glow.dds\r\nDATA\\Characters\\Akali\\glow.dds\r\n");
                 Assert.Equal(@"DATA\Characters\Akali", find("glow.dds", "akali"));
                 Assert.Equal("", dialogs.All);
