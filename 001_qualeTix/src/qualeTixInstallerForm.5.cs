@@ -720,10 +720,7 @@ namespace qualeTix
 					}
 				}
 				for (int i = 0; i < skinNames.List.Count; i++) {
-					if (textName.ToLower() == skinNames.List[i].NameEN.ToLower()) {
-						skinName = skinNames.List[i];
-						return skinName;
-					} else if (textName.ToLower().Contains(skinNames.List[i].NameEN.ToLower())) {
+					if (textName.ToLower().Contains(skinNames.List[i].NameEN.ToLower())) {
 						skinName = skinNames.List[i];
 						return skinName;
 					}

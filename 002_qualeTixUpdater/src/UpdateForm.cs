@@ -430,9 +430,10 @@ namespace qualeTixUpdater
             var archive = ArchiveFactory.Open(ApplicationPath + UpdatePath + UpdateFile);
             OnUI(delegate { progressBar1.Maximum = archive.Entries.Count(); });//設定 progressbar 最大值
             string tempRoot = Path.GetFullPath(tempPath);
+            string selfName = Path.GetFileName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName).ToLower();
             foreach (var entry in archive.Entries)
             {
-                if (!entry.IsDirectory && (!entry.Key.ToLower().Contains("web.ini")) && (!entry.Key.ToLower().Contains(Path.GetFileName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName).ToLower()))) //非目錄且非web.ini
+                if (!entry.IsDirectory && (!entry.Key.ToLower().Contains("web.ini")) && (!entry.Key.ToLower().Contains(selfName))) //非目錄且非web.ini
                 {
                     //解到暫存目錄外的項目略過
                     if (!Path.GetFullPath(tempPath + entry.Key).StartsWith(tempRoot, StringComparison.OrdinalIgnoreCase)) continue;
