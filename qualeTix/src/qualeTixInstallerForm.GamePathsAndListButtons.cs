@@ -69,8 +69,8 @@ namespace qualeTix
                             rSR.Close();
                             rSR.Dispose();
                         }
-                    } catch (Exception fourEx) {
-                        Msg(fourEx.ToString(), "", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
+                    } catch (Exception ex) {
+                        Msg(ex.ToString(), "", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
                     }
                 }
 
@@ -191,8 +191,8 @@ namespace qualeTix
             // contains the name wins. Its directory is returned without a trailing separator.
             for (int x = 0; x < mapFilePack.Count; x++)//循环搜索地图资源包文件
             {
-                 var arch7z_1 = ArchiveFactory.Open(LoLPath + GamePath + mapFilePack[x]);//获得游戏内指定的地图资源包
-                 foreach (var entr in arch7z_1.Entries)
+                 var mapArchive = ArchiveFactory.Open(LoLPath + GamePath + mapFilePack[x]);//获得游戏内指定的地图资源包
+                 foreach (var entr in mapArchive.Entries)
                  {
                     if (!entr.IsDirectory)
                     {
@@ -202,12 +202,12 @@ namespace qualeTix
                         if (f.Contains(Path.GetFileName(FileName)))
                         {
                            ReturnStr =Path.GetDirectoryName(f);
-                            arch7z_1.Dispose();
+                            mapArchive.Dispose();
                             return ReturnStr;
                         }
                     }
                  }
-                 arch7z_1.Dispose();
+                 mapArchive.Dispose();
             }
 
             // "错误" is the not-found result; callers have to compare against it rather than expect
@@ -223,9 +223,9 @@ namespace qualeTix
             // Falls back to the tray icon name when no square icon exists. The match ignores case,
             // and the returned name is always lowercase.
             string ReturnStr = "Tray_48.png";
-            FileInfo[] FileInformatuon = GetFilelist(Program.LoLPath + AirImagePath + "champions\\");
+            FileInfo[] FileInformation = GetFilelist(Program.LoLPath + AirImagePath + "champions\\");
 
-            foreach (FileInfo f in FileInformatuon)
+            foreach (FileInfo f in FileInformation)
             {
                 if (f.Name.ToLower() == ChampName.ToLower() + "_square_0.png")
                 {

@@ -127,7 +127,7 @@ namespace qualeTix
                                                 skinDir = GetChampNameFromFilePath(entryPath);
                                             }
 
-                                            if (ifParticlesFormFilePath(entryPath))
+                                            if (ifParticlesFromFilePath(entryPath))
                                             {
                                                 outDir = GetFilePathFromZipContents(entryPath, skinDir, true);
                                             }
@@ -271,19 +271,18 @@ namespace qualeTix
 
                                 if (File.Exists(ApplicationPath + qualeTixTemp + talnoNexInfoFileName))
                                 {
-                                    Dictionary<string, string> dic2 = new Dictionary<string, string>();
-                                    dic2 = ini.Read(ApplicationPath + qualeTixTemp + talnoNexInfoFileName);
-                                    if (dic2.ContainsKey("皮肤名称"))
+                                    Dictionary<string, string> infoValues = ini.Read(ApplicationPath + qualeTixTemp + talnoNexInfoFileName);
+                                    if (infoValues.ContainsKey("皮肤名称"))
                                     {
-                                        iniSkinName = dic2["皮肤名称"];
+                                        iniSkinName = infoValues["皮肤名称"];
                                     }
-                                    if (dic2.ContainsKey("皮肤作者"))
+                                    if (infoValues.ContainsKey("皮肤作者"))
                                     {
-                                        iniSkinAuthor = dic2["皮肤作者"];
+                                        iniSkinAuthor = infoValues["皮肤作者"];
                                     }
-                                    if (dic2.ContainsKey("皮肤说明"))
+                                    if (infoValues.ContainsKey("皮肤说明"))
                                     {
-                                        iniSkinInfo = dic2["皮肤说明"];
+                                        iniSkinInfo = infoValues["皮肤说明"];
                                     }
                                 }
 
@@ -530,19 +529,18 @@ namespace qualeTix
                                 string iniSkinInfo = "此为手动加载包，可能显示不正常，请注意！";
                                 if (File.Exists(ApplicationPath + qualeTixTemp + talnoNexInfoFileName))
                                 {
-                                    Dictionary<string, string> dic2 = new Dictionary<string, string>();
-                                    dic2 = ini.Read(ApplicationPath + qualeTixTemp + talnoNexInfoFileName);
-                                    if (dic2.ContainsKey("皮肤名称"))
+                                    Dictionary<string, string> infoValues = ini.Read(ApplicationPath + qualeTixTemp + talnoNexInfoFileName);
+                                    if (infoValues.ContainsKey("皮肤名称"))
                                     {
-                                        iniSkinName = dic2["皮肤名称"];
+                                        iniSkinName = infoValues["皮肤名称"];
                                     }
-                                    if (dic2.ContainsKey("皮肤作者"))
+                                    if (infoValues.ContainsKey("皮肤作者"))
                                     {
-                                        iniSkinAuthor = dic2["皮肤作者"];
+                                        iniSkinAuthor = infoValues["皮肤作者"];
                                     }
-                                    if (dic2.ContainsKey("皮肤说明"))
+                                    if (infoValues.ContainsKey("皮肤说明"))
                                     {
-                                        iniSkinInfo = dic2["皮肤说明"];
+                                        iniSkinInfo = infoValues["皮肤说明"];
                                     }
                                 }
 
@@ -737,11 +735,11 @@ namespace qualeTix
             return champName;
         }
 
-        public bool ifParticlesFormFilePath(string filePath)
+        public bool ifParticlesFromFilePath(string filePath)
         {
-            string pattern3 = @"^(game\\)?(data\\)?(shared\\)?particles\\" + Regex.Escape(Path.GetFileName(filePath)) + ".*$";
+            string pattern = @"^(game\\)?(data\\)?(shared\\)?particles\\" + Regex.Escape(Path.GetFileName(filePath)) + ".*$";
 
-            MatchCollection match = Regex.Matches(filePath, pattern3, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+            MatchCollection match = Regex.Matches(filePath, pattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
             if (match.Count > 0)
             {
                 return true;

@@ -130,7 +130,7 @@ namespace qualeTix
 					clientZipsContent.Add("ParticleTextrues3.zip");
 					clientZipsContent.Add("Yasuo.zip");
 				}
-				string[] text = clientZipsContent.ToArray();
+				string[] clientZipsLines = clientZipsContent.ToArray();
 				
 				//还原ClientZips.txt
 				try {
@@ -139,7 +139,7 @@ namespace qualeTix
 					if (!File.Exists(Program.LoLPath + GamePath + ClientZipsTxT + ".bak"))
 						File.Copy (Program.LoLPath + GamePath + ClientZipsTxT, Program.LoLPath + GamePath + ClientZipsTxT + ".bak",true);
 					File.Delete(Program.LoLPath + GamePath + ClientZipsTxT);
-					File.WriteAllLines(Program.LoLPath + GamePath + ClientZipsTxT,text);
+					File.WriteAllLines(Program.LoLPath + GamePath + ClientZipsTxT,clientZipsLines);
 				} catch (Exception) {
 					Msg(TipsFileErr);
 					return;
@@ -707,12 +707,12 @@ namespace qualeTix
 		}
 		
 		#region Skin Name Change
-		private SkinName GetSkinName(string textName, string type4Languagee = "EN2CH")
+		private SkinName GetSkinName(string textName, string type4Language = "EN2CH")
 		{
 			var skinNames = new SkinNames();
 			var skinName = new SkinName();
 			skinNames.MakeSkinNameList();
-			if (type4Languagee == "EN2CH") {
+			if (type4Language == "EN2CH") {
 				// An exact match wins; only then is each entry tried for containment, in list order.
 				for (int i = 0; i < skinNames.List.Count; i++) {
 					if (textName.ToLower() == skinNames.List[i].NameEN.ToLower()) {
@@ -737,11 +737,11 @@ namespace qualeTix
 			return skinName;
 		}
 		
-		private convertedName convertName(string textName, string type4Languagee = "EN2CH")
+		private convertedName convertName(string textName, string type4Language = "EN2CH")
 		{
 			var skinNames = new SkinNames();
 			skinNames.MakeSkinNameList();
-			if (type4Languagee == "EN2CH") {
+			if (type4Language == "EN2CH") {
 				for (int i = 0; i < skinNames.List.Count; i++) {
 					if (textName.ToLower() == skinNames.List[i].NameEN.ToLower()) {
 						var returnName = new convertedName();
