@@ -246,7 +246,7 @@ namespace qualeTix
                         }
                         else
                         {
-                            Msg(this_SkinName + " 无正确的模型文件，不能预览", "", MessageBoxButtons.OK); ;
+                            Msg(this_SkinName + " 无正确的模型文件，不能预览", "", MessageBoxButtons.OK);
                         }
                     }
                 }
@@ -686,7 +686,7 @@ namespace qualeTix
                         {
                             if (!e.IsDirectory)
                             {
-                                string filePath = e.Key.ToString().ToLower();
+                                string filePath = e.Key.ToLower();
                                 filePath = filePath.Replace("/", "\\");
 
                                 foreach (champNameOthersDetail curFile in ChampNameOthers.List)

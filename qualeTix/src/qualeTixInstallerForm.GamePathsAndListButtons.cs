@@ -575,7 +575,7 @@ namespace qualeTix
                             cmd.CommandText = "UPDATE " + talnoNexCustomTableName + " SET InstallDate = @InstallDate WHERE Id = @Id";
                             // The install date is stored as formatted text; the literal "未挂载" is
                             // the only marker for "not installed" that the handlers test.
-                            cmd.Parameters.AddWithValue("@InstallDate", (DateTime.Now).ToString("yyyy年MM月dd日 HH时mm分"));
+                            cmd.Parameters.AddWithValue("@InstallDate", DateTime.Now.ToString("yyyy年MM月dd日 HH时mm分"));
                             cmd.Parameters.AddWithValue("@Id", SelectAppIndex);
                             cmd.ExecuteNonQuery();
                             conn.Close();

@@ -50,7 +50,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.Key.ToString().ToLower();
+                                    string entryPath = entry.Key.ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     if (entryPath.Contains(@"game\")
                                         && Path.GetExtension(entryPath) == ".zip")
@@ -77,7 +77,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.Key.ToString().ToLower();
+                                    string entryPath = entry.Key.ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     if (skinDir == "")
                                     {
@@ -96,7 +96,7 @@ namespace qualeTix
 
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.Key.ToString().ToLower();
+                                    string entryPath = entry.Key.ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     currExt = Path.GetExtension(entryPath);
                                     if (currExt != "") wsydAll += 1;
@@ -257,8 +257,8 @@ namespace qualeTix
                                     if (Path.GetFileName(fi.FullName).ToLower() != talnoNexInfoFileName.ToLower())
                                     {
                                         zip.AddFile(ZipStorer.Compression.Deflate,
-                                                    fi.FullName.ToString(),
-                                                    fi.FullName.ToString().Replace(Path.GetFullPath(ApplicationPath + qualeTixTemp), ""),
+                                                    fi.FullName,
+                                                    fi.FullName.Replace(Path.GetFullPath(ApplicationPath + qualeTixTemp), ""),
                                                     "");
                                     }
                                 }
@@ -386,7 +386,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.Key.ToString().ToLower();
+                                    string entryPath = entry.Key.ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     if (entryPath.Contains(@"game\")
                                         && Path.GetExtension(entryPath) == ".zip")
@@ -411,7 +411,7 @@ namespace qualeTix
                             {
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.Key.ToString().ToLower();
+                                    string entryPath = entry.Key.ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     string fileName = Path.GetFileName(entryPath).ToLower();
                                     string skinNameTemp = GetSpectraChampName(fileName);
@@ -440,7 +440,7 @@ namespace qualeTix
 
                                 if (!entry.IsDirectory)
                                 {
-                                    string entryPath = entry.Key.ToString().ToLower();
+                                    string entryPath = entry.Key.ToLower();
                                     entryPath = entryPath.Replace("/", "\\");
                                     currExt = Path.GetExtension(entryPath);
                                     string outDir = "ManualSkin";

@@ -253,7 +253,7 @@ namespace qualeTix
 					// The entry name is the file's full path with skinPath removed, so skinPath
 					// must match the start of each listed path exactly, including case, to give
 					// relative names.
-					zip.AddFile(ZipStorer.Compression.Deflate, file.FullName.ToString(), file.FullName.ToString().Replace(Path.GetFullPath(skinPath),""),"");
+					zip.AddFile(ZipStorer.Compression.Deflate, file.FullName, file.FullName.Replace(Path.GetFullPath(skinPath),""),"");
 				}
 				zip.Close();
 				return true;

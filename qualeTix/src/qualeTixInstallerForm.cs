@@ -618,7 +618,7 @@ namespace qualeTix
             //按钮
             buttonInstall.FlatStyle = FlatStyle.Flat;
             buttonInstall.ForeColor = colorFore; 
-            buttonInstall.BackColor = colorBack; ;
+            buttonInstall.BackColor = colorBack;
 
             buttonUnInstall.FlatStyle = FlatStyle.Flat;
             buttonUnInstall.ForeColor = colorFore;

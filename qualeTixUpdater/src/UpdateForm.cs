@@ -64,7 +64,7 @@ namespace qualeTixUpdater
             FormStyle();
             NewCursor();
             //啟動時即連結(啟動web服務)
-            string url = args[0].ToString();
+            string url = args[0];
             webBrowser1.Navigate(url);
             //wc.DownloadProgressChanged(進度條)
             wc.DownloadProgressChanged += new DownloadProgressChangedEventHandler(wc_DownloadProgressChanged);
@@ -274,25 +274,25 @@ namespace qualeTixUpdater
             //尋找tag=a且有下載連結的物件
             for (int i = 0; i < webBrowser1.Document.All.Count; i++)
             {
-                if (webBrowser1.Document.All[i].TagName == "a" && webBrowser1.Document.All[i].GetAttribute("data-client").ToString().Trim() == "1" && (!this.isFinded))
+                if (webBrowser1.Document.All[i].TagName == "a" && webBrowser1.Document.All[i].GetAttribute("data-client").Trim() == "1" && (!this.isFinded))
                 {
-                    downloadURL1 = webBrowser1.Document.All[i].GetAttribute("data-href").ToString().Trim();
+                    downloadURL1 = webBrowser1.Document.All[i].GetAttribute("data-href").Trim();
                     cookieStr = webBrowser1.Document.Cookie;
-                    buttonUpdate1.Text = webBrowser1.Document.All[i].InnerText.ToString().Trim();
+                    buttonUpdate1.Text = webBrowser1.Document.All[i].InnerText.Trim();
                     
                 }
-                if (webBrowser1.Document.All[i].TagName == "a" && webBrowser1.Document.All[i].GetAttribute("data-client").ToString().Trim() == "2" && (!this.isFinded))
+                if (webBrowser1.Document.All[i].TagName == "a" && webBrowser1.Document.All[i].GetAttribute("data-client").Trim() == "2" && (!this.isFinded))
                 {
-                    downloadURL2 = webBrowser1.Document.All[i].GetAttribute("data-href").ToString().Trim();
+                    downloadURL2 = webBrowser1.Document.All[i].GetAttribute("data-href").Trim();
                     cookieStr = webBrowser1.Document.Cookie;
-                    buttonUpdate2.Text = webBrowser1.Document.All[i].InnerText.ToString().Trim();
+                    buttonUpdate2.Text = webBrowser1.Document.All[i].InnerText.Trim();
                     
                 }
-                if (webBrowser1.Document.All[i].TagName == "a" && webBrowser1.Document.All[i].GetAttribute("data-client").ToString().Trim() == "3" && (!this.isFinded))
+                if (webBrowser1.Document.All[i].TagName == "a" && webBrowser1.Document.All[i].GetAttribute("data-client").Trim() == "3" && (!this.isFinded))
                 {
-                    downloadURL3 = webBrowser1.Document.All[i].GetAttribute("data-href").ToString().Trim();
+                    downloadURL3 = webBrowser1.Document.All[i].GetAttribute("data-href").Trim();
                     cookieStr = webBrowser1.Document.Cookie;
-                    buttonUpdate3.Text = webBrowser1.Document.All[i].InnerText.ToString().Trim();
+                    buttonUpdate3.Text = webBrowser1.Document.All[i].InnerText.Trim();
                     
                 }
             }
@@ -443,8 +443,7 @@ namespace qualeTixUpdater
             }
             archive.Dispose();
             OnUI(delegate { labelText.Text = "驗證中..."; });
-            string tempDirName = ApplicationPath + UpdatePath + ExtractTempPath;
-            DirectoryInfo dir = new DirectoryInfo(tempDirName);
+            DirectoryInfo dir = new DirectoryInfo(tempPath);
             FileInfo[] fileList = dir.GetFiles("*.*", SearchOption.AllDirectories);
             OnUI(delegate { progressBar1.Maximum = fileList.Length; progressBar1.Value = 0; });//設定 progressbar 最大值
             string targetPath;
@@ -453,7 +452,7 @@ namespace qualeTixUpdater
             {
                 OnUI(delegate { progressBar1.Value += 1; });
                 targetPath = file.DirectoryName.ToLower() + "\\";
-                targetPath = targetPath.Replace(tempDirName.ToLower(), "");
+                targetPath = targetPath.Replace(tempPath.ToLower(), "");
                 targetPath = ApplicationPath + targetPath;
                 try
                 {
