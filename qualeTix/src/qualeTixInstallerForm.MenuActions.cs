@@ -634,10 +634,10 @@ namespace qualeTix
 			CharactersForm1.Location = new System.Drawing.Point(Control.MousePosition.X-50,Control.MousePosition.Y-50);
 			
 			List<string> nameList = new List<string>();
-			// Column 4 holds the champion name and column 1 the icon path. Each Chinese name is
-			// added once, and the list count becomes its position in the characters form.
+			// Each Chinese name is added once, and the list count becomes its position in the
+			// characters form.
 			for (int i = 0; i < dataSet1.Tables[talnoNexCustomTableName].Rows.Count; i++) {
-				SkinName skinName = GetSkinName(dataSet1.Tables[talnoNexCustomTableName].Rows[i][4].ToString(), "EN2CH");
+				SkinName skinName = GetSkinName(dataSet1.Tables[talnoNexCustomTableName].Rows[i]["Champion"].ToString(), "EN2CH");
 				if (!string.IsNullOrEmpty(skinName.NameCH)) {
 					bool equels = false;
 					for (int j = 0; j < nameList.Count; j++) {
@@ -646,7 +646,7 @@ namespace qualeTix
 						}
 					}
 					if (!equels) {
-						string icoPath = dataSet1.Tables[talnoNexCustomTableName].Rows[i][1].ToString();
+						string icoPath = dataSet1.Tables[talnoNexCustomTableName].Rows[i]["Icon"].ToString();
 						if (!string.IsNullOrEmpty(icoPath)) {
 							icoPath = Path.GetFileName(icoPath);
 							// Icons with "tray" in the name sit directly in the image folder. All
@@ -683,24 +683,24 @@ namespace qualeTix
 		{
 			var textName = new convertedName();
 			if (name == "显示全部") {
-				dataSet1.Tables[0].DefaultView.RowFilter = "";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "";
 			} else if (name == "显示挂载") {
-				dataSet1.Tables[0].DefaultView.RowFilter = "InstallDate not in ('未挂载')";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "InstallDate not in ('未挂载')";
 			} else if (name == "三狼") {
-				dataSet1.Tables[0].DefaultView.RowFilter = "Champion = 'wolf' OR Champion = 'GiantWolf'";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "Champion = 'wolf' OR Champion = 'GiantWolf'";
 			} else if (name == "红Buff") {
-				dataSet1.Tables[0].DefaultView.RowFilter = "Champion = 'Younglizard' OR Champion = 'LizardElder'";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "Champion = 'Younglizard' OR Champion = 'LizardElder'";
 			} else if (name == "幽灵") {
-				dataSet1.Tables[0].DefaultView.RowFilter = "Champion = 'Wraith' OR Champion = 'LesserWraith'";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "Champion = 'Wraith' OR Champion = 'LesserWraith'";
 			} else if (name == "小兵") {
 				// "*" is the RowFilter LIKE wildcard, so every Red_ or Blue_ minion variant
 				// matches.
-				dataSet1.Tables[0].DefaultView.RowFilter = "Champion like 'Red_Minion*' OR Champion like 'Blue_Minion*'";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "Champion like 'Red_Minion*' OR Champion like 'Blue_Minion*'";
 			} else {
 				textName = convertName(name, "CH2EN");
 				// Single quotes are doubled to keep the RowFilter literal valid. An unknown name
 				// gives Name null, which becomes an empty match.
-				dataSet1.Tables[0].DefaultView.RowFilter = "Champion = '" + (textName.Name ?? "").Replace("'", "''") + "'";
+				dataSet1.Tables[talnoNexCustomTableName].DefaultView.RowFilter = "Champion = '" + (textName.Name ?? "").Replace("'", "''") + "'";
 			}
 			dataGridView1.ClearSelection();
 			ShowInstalledNumber();
@@ -819,14 +819,13 @@ namespace qualeTix
 			int intis = 0;
 			int row = 0;
 			for (int i = 0; i < dataGridView1.Rows.Count; i++) {
-				// Column 5 holds the install date. Any value other than the not-installed marker
-				// counts as installed.
-				if (dataGridView1.Rows[i].Cells[5].Value.ToString() !="未挂载") {
+				// Any install date other than the not-installed marker counts as installed.
+				if (dataGridView1.Rows[i].Cells[ColumnInstallDate.Index].Value.ToString() !="未挂载") {
 					intis ++;
 				}
 				row ++;
 			}
-			dataGridView1.Columns[5].HeaderText = "挂载时间["+intis+"/"+row+"]";
+			ColumnInstallDate.HeaderText = "挂载时间["+intis+"/"+row+"]";
 			buttonSave.Visible=false;
 		}
 		

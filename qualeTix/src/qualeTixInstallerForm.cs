@@ -889,9 +889,9 @@ namespace qualeTix
         /// <param name="e"></param>
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // Column 0 holds the icon. The stored text is turned into an image here each time the
-            // cell is formatted, and only the file name of the stored value is used.
-            if (e.ColumnIndex == 0)
+            // The stored text of the icon column is turned into an image here each time the cell
+            // is formatted, and only the file name of the stored value is used.
+            if (e.ColumnIndex == ColumnIcon.Index)
             {
                 string picPath = string.Empty;
                 // A tray_48.png name is looked up directly in the images folder. Every other name
