@@ -936,9 +936,9 @@ namespace qualeTix
                 data.Add("IfMsgDelete", Program.IfMsgDelete);
                 data.Add("IfMsgExport", Program.IfMsgExport);
                 data.Add("IfMsgImport", Program.IfMsgImport);
-                if (Form1.Champions != null)
+                if (AllSkinsForm.Champions != null)
                 {
-                    foreach (Champion c in Form1.Champions.List)
+                    foreach (Champion c in AllSkinsForm.Champions.List)
                     {
                         data.Add(c.Name + " Skin", c.Selected.ToString());
                     }

@@ -166,7 +166,7 @@ namespace qualeTix
         #region below are fields for 所有皮肤(AllSkins)
 
         // 生成第二个窗口对象
-        Form1 talnoNexAllSkinsForm = new Form1();  
+        AllSkinsForm talnoNexAllSkinsForm = new AllSkinsForm();  
         #endregion
 
         #region 控件

@@ -67,20 +67,20 @@ namespace qualeTix.Tests
             {
                 w.Start();
                 w.Call("AlipayToolStripMenuItem_MouseUp", w.Form, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
-                Form1 catalogue = Ui.Field<Form1>(w.Form, "talnoNexAllSkinsForm");
+                AllSkinsForm catalogue = Ui.Field<AllSkinsForm>(w.Form, "talnoNexAllSkinsForm");
                 Assert.True(catalogue.Visible);
                 Ui.Field<ListBox>(catalogue, "listBoxChampions").SelectedIndex = 1;
                 ListView skins = Ui.Field<ListView>(catalogue, "listViewSkins");
-                Assert.Equal(Form1.Champions.List[1].Skins.Count, skins.Items.Count);
+                Assert.Equal(AllSkinsForm.Champions.List[1].Skins.Count, skins.Items.Count);
                 skins.Items[2].Selected = true;
-                Assert.Equal(2, Form1.Champions.List[1].Selected);
+                Assert.Equal(2, AllSkinsForm.Champions.List[1].Selected);
                 w.Form.Close();
 
-                Form1.Champions = null;
+                AllSkinsForm.Champions = null;
                 Program.ReadInI();
                 w.Start();
-                Assert.Equal(2, Form1.Champions.List[1].Selected);
-                Assert.Equal(0, Form1.Champions.List[0].Selected);
+                Assert.Equal(2, AllSkinsForm.Champions.List[1].Selected);
+                Assert.Equal(0, AllSkinsForm.Champions.List[0].Selected);
             }
         }
     }

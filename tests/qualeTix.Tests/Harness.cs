@@ -50,7 +50,7 @@ namespace qualeTix.Tests
             Environment.CurrentDirectory = Root;
             WebRequest.DefaultWebProxy = new WebProxy(proxy);
             Program.ReadInI();
-            Form1.Champions = null;
+            AllSkinsForm.Champions = null;
         }
 
         void MakeGame()

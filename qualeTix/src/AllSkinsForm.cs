@@ -8,7 +8,7 @@ namespace qualeTix
     /// <summary>
     /// 所有官方皮肤：左侧英雄，右侧该英雄的皮肤，选中的皮肤记入Selected
     /// </summary>
-    public class Form1 : Form
+    public class AllSkinsForm : Form
     {
         public static Champions Champions;
 
@@ -16,7 +16,7 @@ namespace qualeTix
         ListView listViewSkins = new ListView();
         ImageList imageListSkins = new ImageList();
 
-        public Form1()
+        public AllSkinsForm()
         {
             if (Champions == null)
             {
@@ -55,7 +55,7 @@ namespace qualeTix
 
             Controls.Add(listViewSkins);
             Controls.Add(listBoxChampions);
-            FormClosing += Form1_FormClosing;
+            FormClosing += AllSkinsForm_FormClosing;
         }
 
         private void listBoxChampions_SelectedIndexChanged(object sender, EventArgs e)
@@ -98,7 +98,7 @@ namespace qualeTix
             }
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void AllSkinsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
