@@ -66,8 +66,6 @@ namespace qualeTix
                                     return ReturnStr;
                                 }
                             }
-                            rSR.Close();
-                            rSR.Dispose();
                         }
                     } catch (Exception ex) {
                         Msg(ex.ToString(), "", MessageBoxButtons.OK, ContentAlignment.MiddleCenter);
