@@ -440,7 +440,8 @@ namespace qualeTix
 
                 // The preview comes from the first selected row, not necessarily the clicked one.
                 // Looking the row up through the DataTable keeps it correct when the grid is
-                // sorted.
+                // sorted. With nothing selected yet (after a filter), the clicked row is selected.
+                if (dataGridView1.SelectedRows.Count == 0) dataGridView1.Rows[e.RowIndex].Selected = true;
                 DataRowView drv = dataGridView1.SelectedRows[0].DataBoundItem as DataRowView;
                 int DRid = dataSet1.Tables[talnoNexCustomTableName].Rows.IndexOf(drv.Row);
 

@@ -36,6 +36,12 @@ namespace qualeTix.Tests
                 Assert.Equal(new[] { "akali" }, Shown(w));
                 Assert.True(characters.IsDisposed);
 
+                // the filter clears the selection; the row click arrives before the grid selects the row
+                w.Call("dataGridView1_CellClick", w.Grid, new DataGridViewCellEventArgs(1, 0));
+                Assert.True(w.Grid.Rows[0].Selected);
+                w.Click("buttonInstall_Click");
+                Assert.NotEqual("未挂载", w.Grid.Rows[0].Cells["ColumnInstallDate"].Value.ToString());
+
                 w.Call("CharactersFormClick", "显示全部");
                 Assert.Equal(4, Shown(w).Length);
             }
